@@ -1,0 +1,27 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class botmine : MonoBehaviour
+{
+    public bool once;
+    public GameObject themine;
+    /// <summary>
+    /// Sets once back to false two seconds after the call.
+    /// </summary>
+    public virtual IEnumerator mine()
+    {
+        print("mine");
+        yield return new WaitForSeconds((float)2);
+        once = false;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

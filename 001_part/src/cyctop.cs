@@ -1,0 +1,26 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class cyctop : MonoBehaviour
+{
+    public Transform target;
+    public Transform myt;
+    public virtual void Awake()
+    {
+        myt = transform;
+    }
+    
+    public virtual void Update()
+    {
+        // Holds this object 82 units above the target each frame.
+        myt.position = target.position + new Vector3((float)0, (float)82, (float)0);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

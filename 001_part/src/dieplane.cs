@@ -1,0 +1,102 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class dieplane : MonoBehaviour
+{
+    public bool die;
+    public GameObject shooter1;
+    public GameObject shooter2;
+    public GameObject shooter3;
+    public GameObject root;
+    public GameObject parenty;
+    public GameObject explo;
+    public bool once;
+    public bool once2;
+    public GameObject ko;
+    public dieparts otherscript1;
+    public dieparts otherscript2;
+    public dieparts otherscript3;
+    public dieparts otherscript4;
+    public dieparts otherscript5;
+    public dieparts otherscript6;
+    public dieparts otherscript7;
+    public dieparts otherscript8;
+    public dieparts otherscript9;
+    public dieparts otherscript10;
+    public ParticleSystem bigx;
+    /// <summary>
+    /// once makes this run only the first time; it removes the three shooters and starts the fall.
+    /// </summary>
+    public virtual void godie()
+    {
+        if (!once)
+        {
+            once = true;
+            rigidbody.isKinematic = false;
+            UnityEngine.Object.Destroy(shooter1);
+            UnityEngine.Object.Destroy(shooter2);
+            UnityEngine.Object.Destroy(shooter3);
+            die = true;
+        }
+    }
+    
+    public virtual void Update()
+    {
+        // Adds extra downward force each frame while the plane is falling.
+        if (die)
+            rigidbody.AddForce((float)0, (float)-100, (float)0);
+    }
+    
+    /// <summary>
+    /// A returned IEnumerator lets Unity run this trigger as a coroutine, so the yield below delays
+    /// the rest by one frame.
+    /// </summary>
+    public virtual IEnumerator OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "world" || other.gameObject.tag == "floor")
+            if (die && !once2)
+            {
+                once2 = true;
+                renderer.enabled = false;
+                print(Boo.Lang.Runtime.RuntimeServices.op_Addition("die plane ", transform.rotation));
+                int y = 0;
+                // Moving ko to local y 0 puts it in view before its sound plays.
+                Vector3 localPosition = ko.transform.localPosition;
+                localPosition.y = y;
+                Vector3 vector = ko.transform.localPosition = localPosition;
+                ko.audio.Play();
+                StartCoroutine_Auto(otherscript1.godie());
+                StartCoroutine_Auto(otherscript2.godie());
+                StartCoroutine_Auto(otherscript3.godie());
+                StartCoroutine_Auto(otherscript4.godie());
+                StartCoroutine_Auto(otherscript5.godie());
+                StartCoroutine_Auto(otherscript6.godie());
+                StartCoroutine_Auto(otherscript7.godie());
+                StartCoroutine_Auto(otherscript8.godie());
+                StartCoroutine_Auto(otherscript9.godie());
+                StartCoroutine_Auto(otherscript10.godie());
+                yield return null;
+                // bigx may be left unset; the explosion is then skipped.
+                if (bigx != null)
+                {
+                    bigx.transform.localPosition = transform.localPosition;
+                    bigx.Play();
+                }
+                // A near-zero speed halts the path animations without stopping them; all three
+                // clip names must exist on root.
+                root.animation["path1"].speed = (float)0.0001;
+                root.animation["path2"].speed = (float)0.0001;
+                root.animation["path3"].speed = (float)0.0001;
+            }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class dpad1 : MonoBehaviour
+{
+    public RaycastHit hit;
+    public Camera Camera;
+    [NonSerialized]
+    public static float tctest;
+    public Transform other;
+    public float dist;
+    public int limitx;
+    public int limity;
+    public GameObject joy;
+    public float joycenter;
+    public float joyy;
+    public float fixoffset;
+    public GameObject joyfire;
+    /// <summary>
+    /// The limits are in pixels: touches left of 40% of the width and below 65% of the height drive
+    /// the stick.
+    /// </summary>
+    public virtual void Start()
+    {
+        limitx = (int)(Screen.width * 0.4f);
+        limity = (int)(Screen.height * 0.65f);
+        joycenter = other.transform.position.x;
+        joyy = other.transform.localPosition.y;
+        // Without dpad enabled, the stick, its fire button and this object are all removed.
+        if (!spmaster.dpad)
+        {
+            other.renderer.enabled = false;
+            UnityEngine.Object.Destroy(joy);
+            UnityEngine.Object.Destroy(joyfire);
+            UnityEngine.Object.Destroy(gameObject);
+        }
+    }
+    
+    /// <summary>
+    /// With two touches, each one in the left part is applied in turn, so touch 1 overrides touch 0
+    /// when both qualify.
+    /// </summary>
+    public virtual void FixedUpdate()
+    {
+        if (Input.touchCount == 1)
+        {
+            Touch touch = Input.GetTouch(0);
+            if (!(touch.position.x >= limitx) && !(touch.position.y >= limity))
+                transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
+                    x = touch.position.x + fixoffset, y = touch.position.y, z = (float)8
+                });
+            else
+                transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, (float)8);
+        }
+        Touch destinationValue;
+        if (Input.touchCount == 2)
+        {
+            destinationValue = Input.GetTouch(0);
+            if (!(destinationValue.position.x >= limitx))
+                transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
+                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = (float)8
+                });
+            destinationValue = Input.GetTouch(1);
+            if (!(destinationValue.position.x >= limitx))
+                transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
+                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = (float)8
+                });
+        }
+        // With no touches the knob snaps back to the base's position.
+        if (Input.touchCount == 0)
+            transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, (float)8);
+        // Keeps the knob within 2.5 units of its starting centre on each axis.
+        float expressionValue = Mathf.Clamp(transform.localPosition.x, joycenter - (float)2.5, joycenter + (float)2.5);
+        Vector3 localPosition = transform.localPosition;
+        localPosition.x = expressionValue;
+        Vector3 vector = transform.localPosition = localPosition;
+        expressionValue = Mathf.Clamp(transform.localPosition.y, joyy - (float)2.5, joyy + (float)2.5);
+        Vector3 localPosition2 = transform.localPosition;
+        localPosition2.y = expressionValue;
+        Vector3 vector2 = transform.localPosition = localPosition2;
+        // Output is the knob's offset from the base; only x is further clamped to ±1.5.
+        spmaster.jjx = transform.localPosition.x - other.transform.localPosition.x;
+        spmaster.jjy = transform.localPosition.y - other.transform.localPosition.y;
+        spmaster.jjx = Mathf.Clamp(spmaster.jjx, (float)-1.5, (float)1.5);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class dragondieposy : MonoBehaviour
+{
+    /// <summary>
+    /// Raises this object 100 units once, when it loads.
+    /// </summary>
+    public virtual void Awake()
+    {
+        float y = transform.position.y + 100;
+        Vector3 position = transform.position;
+        position.y = y;
+        Vector3 vector = transform.position = position;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

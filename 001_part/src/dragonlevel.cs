@@ -1,0 +1,53 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class dragonlevel : MonoBehaviour
+{
+    public bool able;
+    public bool once;
+    public string level;
+    public float xx;
+    public float os;
+    public Material mat;
+    public dragonlevel()
+    {
+        xx = (float)0.475;
+    }
+    
+    public virtual void Awake()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        able = true;
+    }
+    
+    public virtual IEnumerator loady()
+    {
+        renderer.material = mat;
+        audio.Play();
+        yield return new WaitForSeconds((float)1);
+        Application.LoadLevel(level);
+    }
+    
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            level = "skybattleslevel8";
+            UnityEngine.Object.Destroy(other.gameObject);
+            StartCoroutine_Auto(loady());
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class endstatsguisp : MonoBehaviour
+{
+    public int levelscore;
+    public bool able;
+    public string nextscene;
+    public string stats;
+    /// <summary>
+    /// Adds the bonuses to the running score once, on load: 250 per gem, 500 per kill, 1500 per
+    /// boss. For example, 4 gems and 2 kills add 2000.
+    /// </summary>
+    public virtual void Awake()
+    {
+        bool web = true;
+        Screen.showCursor = true;
+        // On the web build the text sits at viewport (0.5, 0.55).
+        if (mpmaster.web == web)
+            transform.position = new Vector3((float)0.5, (float)0.55, (float)0);
+        int expressionValue = spmaster.score;
+        expressionValue += 0 + spmaster.gemcount * 250 + spmaster.enemykill * 500 + spmaster.bosskills * 1500;
+        spmaster.score = expressionValue;
+        // The time bonus is always shown as 0.
+        stats = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Time bonus:  ", (object)0), " Points"), "\nGems collected : "), (object)spmaster.gemcount), "\nEnemies destroyed : "), (object)spmaster.enemykill), "\nBoss Kills : "), (object)spmaster.bosskills), "\n\n Total score:  "), (object)spmaster.score);
+        guiText.text = stats;
+    }
+    
+    /// <summary>
+    /// able becomes true three seconds after start.
+    /// </summary>
+    public virtual IEnumerator Start()
+    {
+        yield return new WaitForSeconds((float)3);
+        able = true;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

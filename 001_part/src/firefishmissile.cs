@@ -1,0 +1,25 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using Boo.Lang.Runtime.DynamicDispatching;
+using UnityEngine;
+using Random = UnityEngine.Random;
+[Serializable]
+public class firefishmissile : MonoBehaviour
+{
+    public GameObject missile;
+    /// <summary>
+    /// Spawns the missile 50 units along world z from this object, not along its facing, with this
+    /// object's rotation.
+    /// </summary>
+    public virtual void fire()
+    {
+        UnityEngine.Object.Instantiate(missile, transform.position + new Vector3() {
+            x = (float)0, y = (float)0, z = (float)50
+        }, transform.rotation);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

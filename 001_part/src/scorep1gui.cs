@@ -1,0 +1,21 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class scorep1gui : MonoBehaviour
+{
+    /// <summary>
+    /// Copies the shared score into the text every 0.3 s, so the display can lag by up to that
+    /// long.
+    /// </summary>
+    public virtual void score()
+    {
+        guiText.text = RuntimeServices.op_Addition(string.Empty, mpmaster.p1score);
+    }
+
+    public virtual void Main()
+    {
+        InvokeRepeating("score", 0.3f, 0.3f);
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable()]
+public class swipe : MonoBehaviour
+{
+	public float speed;
+
+	public swipe()
+	{
+		speed = 0.1f;
+	}
+
+	public virtual void Update()
+	{
+		// Only the first touch moves the object, by 0.1 units per pixel dragged.
+		if (Input.touchCount > 0)
+		{
+			Vector2 a;
+			if (Input.GetTouch(0).phase == TouchPhase.Moved)
+			{
+				a = Input.GetTouch(0).deltaPosition;
+				transform.Translate(a.x * speed, a.y * speed, 0f);
+			}
+		}
+	}
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class tornadotex : MonoBehaviour
+{
+	public float scrollSpeed = 0.5f;
+	public float offset;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		animation["tornado"].speed = 0.4f;
+	}
+		
+	/// <summary>
+	/// Runs after animation has posed the object for the frame, so the yaw reset overrides any y
+	/// rotation the "tornado" clip applies.
+	/// </summary>
+	void LateUpdate()
+	{
+		Vector3 angles = transform.eulerAngles;
+		// Zeroes only the yaw; pitch and roll from the clip are kept.
+		angles.y = 0;
+		transform.eulerAngles = angles;
+	}
+	
+	void tex() {
+        // Offset grows without bound; at 60 fps it advances about 0.058 per frame.
+        offset += 3.5f * Time.deltaTime;
+        renderer.material.mainTextureOffset = new Vector2(offset, 0);
+    }
+	
+	void Main(){
+		InvokeRepeating("tex", 0.05f, 0.05f);
+	}
+}
