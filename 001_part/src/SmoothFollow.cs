@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 [System.Serializable]
@@ -12,6 +13,9 @@ using UnityEngine;
     public float height = 5.0f;
     public float heightDamping = 2.0f;
     public float rotationDamping = 3.0f;
+    // How far a hit jolts the camera up and down off its follow position.
+    public float shakeamount = 0.5f;
+    private float jolt;
 
 	void Awake () 
 	{	
@@ -51,12 +55,23 @@ using UnityEngine;
         wantedPosition -= currentRotation * Vector3.forward * distance;
 
         // Set the height of the camera
-        wantedPosition.y = currentHeight;
+        wantedPosition.y = currentHeight + jolt;
         
         // Set the position and the rotation of the camera
         transform.position = wantedPosition;
         // Aims directly at the target after moving, so the pitch comes from the height offset.
         transform.LookAt (target);
+    }
+	
+    /// <summary>
+    /// Started by spdamage on each hit: four frames of jolts, then the camera follows again.
+    /// </summary>
+    public IEnumerator shake () {
+        for (int i = 0; i < 4; i++) {
+            jolt = i % 2 == 0 ? shakeamount : -shakeamount;
+            yield return null;
+        }
+        jolt = 0;
     }
 	
 	void Main () {

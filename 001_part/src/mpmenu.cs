@@ -86,7 +86,7 @@ if(!mpmaster.demo){
 	}
 	}
 	
-	IEnumerator loady () 
+	protected IEnumerator loady () 
 	{
 		// The demo build never changes the full-screen mode.
 		if(!mpmaster.demo)

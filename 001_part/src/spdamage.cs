@@ -13,7 +13,7 @@ public class spdamage : MonoBehaviour
 	public GameObject cam;
 	public GameObject fade;
 	public string taggy;
-	public SmoothFollow2 shakecam;
+	public SmoothFollow shakecam;
 	public bool end;
 	
 		public virtual void  Awake (){

@@ -101,8 +101,8 @@ public class controlplanespdpad : Photon.MonoBehaviour
         zzz = zzz + zz;
         zzz = Mathf.Clamp(zzz, -22, 22);
 
-        yRotation += dpad.xx * 0.05f;
-        xroto += dpad.yy * .01f;
+        yRotation += spmaster.jjx * 0.05f;
+        xroto += spmaster.jjy * .01f;
 
 
 

@@ -1,0 +1,19 @@
+// Stand-in for the Boo runtime that the scripts import (NuGet does not serve Boo.Lang): only
+// RuntimeServices.op_Addition is called, which joins its two values as text.
+using System;
+using System.Globalization;
+
+namespace Boo.Lang.Runtime
+{
+    public static class RuntimeServices
+    {
+        public static string op_Addition(object lhs, object rhs) =>
+            Convert.ToString(lhs, CultureInfo.InvariantCulture) + Convert.ToString(rhs, CultureInfo.InvariantCulture);
+    }
+}
+
+namespace Boo.Lang.Runtime.DynamicDispatching
+{
+    /// <summary>Nothing of this namespace is called; this type lets the scripts' using directive stand.</summary>
+    public static class NamespaceMarker { }
+}
