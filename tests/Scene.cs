@@ -53,6 +53,16 @@ public abstract class Scene : IDisposable
     }
 
     protected static void Levels(params string[] expected) => Assert.Equal(expected, Host.LevelsLoaded);
+
+    protected static int Count(string name) => Host.Objects.Count(o => o.name == name);
+
+    /// <summary>The game closed and started again: a fresh engine, with the saved settings kept.</summary>
+    protected static void Restart()
+    {
+        string prefs = Host.PlayerPrefsPath;
+        Host.Reset();
+        Host.PlayerPrefsPath = prefs;
+    }
 }
 
 /// <summary>A web host on this machine: serves stubs/www, or one body for every address.</summary>

@@ -13,7 +13,7 @@ using UnityEngine;
     public float height = 5.0f;
     public float heightDamping = 2.0f;
     public float rotationDamping = 3.0f;
-    // How far a hit jolts the camera up and down off its follow position.
+    // How far a hit jolts the camera back and forth off its follow position.
     public float shakeamount = 0.5f;
     private float jolt;
 
@@ -52,10 +52,10 @@ using UnityEngine;
         var wantedPosition = target.position;
         // Places the camera distance units behind the damped heading, not behind the target's
         // exact heading.
-        wantedPosition -= currentRotation * Vector3.forward * distance;
+        wantedPosition -= currentRotation * Vector3.forward * (distance + jolt);
 
         // Set the height of the camera
-        wantedPosition.y = currentHeight + jolt;
+        wantedPosition.y = currentHeight;
         
         // Set the position and the rotation of the camera
         transform.position = wantedPosition;

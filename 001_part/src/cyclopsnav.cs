@@ -118,21 +118,20 @@ public class cyclopsnav : MonoBehaviour
             roto = false;
             StartCoroutine_Auto(jumpback());
         }
-        // With mixed && and ||, the zone after || alone is enough to match, whatever dir is.
         if (!(!roto))
-            if (dir == 1 && spmaster.zone == 2 || spmaster.zone == 3)
+            if (dir == 1 && (spmaster.zone == 2 || spmaster.zone == 3))
                 StartCoroutine_Auto(right());
             else if (dir == 1 && spmaster.zone == 4)
                 StartCoroutine_Auto(left());
-            else if (dir == 2 && spmaster.zone == 3 || spmaster.zone == 4)
+            else if (dir == 2 && (spmaster.zone == 3 || spmaster.zone == 4))
                 StartCoroutine_Auto(right());
             else if (dir == 2 && spmaster.zone == 1)
                 StartCoroutine_Auto(left());
-            else if (dir == 3 && spmaster.zone == 4 || spmaster.zone == 1)
+            else if (dir == 3 && (spmaster.zone == 4 || spmaster.zone == 1))
                 StartCoroutine_Auto(right());
             else if (dir == 3 && spmaster.zone == 2)
                 StartCoroutine_Auto(left());
-            else if (dir == 4 && spmaster.zone == 1 || spmaster.zone == 2)
+            else if (dir == 4 && (spmaster.zone == 1 || spmaster.zone == 2))
                 StartCoroutine_Auto(right());
             else if (dir == 4 && spmaster.zone == 3)
                 StartCoroutine_Auto(left());

@@ -210,9 +210,8 @@ public virtual void  east (){
 	where = 4;
 }
 	/// <summary>
-	/// Main is called by Unity only for UnityScript, so in this class nothing here schedules check
-	/// unless it is invoked elsewhere; the intended repeat is every three seconds after a three
-	/// second delay.
+	/// The engine calls Main before Start: check repeats every three seconds after a three second
+	/// delay.
 	/// </summary>
 	public virtual void  Main (){
 	InvokeRepeating("check",3,3);

@@ -25,7 +25,7 @@ public  scrolltexture()
 		
 }
 	/// <summary>
-	/// Main is only a UnityScript entry point; the repeat would run every 0.05 seconds.
+	/// The engine calls Main before Start; the texture moves on every 0.05 seconds.
 	/// </summary>
 	public virtual void  Main (){
 	

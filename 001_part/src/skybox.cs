@@ -16,7 +16,7 @@ public class skybox : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        if (mpmaster.map == "Clacio")
+        if (mpmaster.map == "Glacio")
             ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat1;
         if (mpmaster.map == "Nato") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat2;
         if (mpmaster.map == "Quark") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat3;

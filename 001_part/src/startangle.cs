@@ -6,10 +6,7 @@ public class startangle : MonoBehaviour
 {
 	public Vector3 theangle;
 
-	/// <summary>
-	/// Lowercase awake is not a Unity message, so this runs only if it is called by name.
-	/// </summary>
-	public virtual void awake()
+	public virtual void Awake()
 	{
 		transform.eulerAngles = transform.eulerAngles + theangle;
 	}

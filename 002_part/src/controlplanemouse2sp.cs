@@ -75,12 +75,8 @@ public class controlplanemouse2sp : Photon.MonoBehaviour
 
 
 
-        // Both tags are set in sequence, so only the last one stays on the plane.
         myplane.tag = ("Player");
         ismine = true;
-            
-
-            myplane.tag = ("enemyplane");
 
         
     }
