@@ -54,6 +54,9 @@ public abstract class Scene : IDisposable
 
     protected static void Levels(params string[] expected) => Assert.Equal(expected, Host.LevelsLoaded);
 
+    protected static void Near(Vector3 expected, Vector3 actual, float within = 0.01f) =>
+        Assert.True(Vector3.Distance(expected, actual) < within, "expected " + expected + ", got " + actual);
+
     protected static int Count(string name) => Host.Objects.Count(o => o.name == name);
 
     /// <summary>The game closed and started again: a fresh engine, with the saved settings kept.</summary>
