@@ -15,9 +15,9 @@ using UnityEngine;
         // Converts velocity to local space so the flags act on the object's own axes, not world
         // axes.
         var relativeVelocity = transform.InverseTransformDirection(rigidbody.velocity);
-        if (!xMotion) relativeVelocity.x = 0;
-        if (!yMotion) relativeVelocity.y = 0;
-        if (!zMotion) relativeVelocity.z = 0;
+        if (xMotion) relativeVelocity.x = 0;
+        if (yMotion) relativeVelocity.y = 0;
+        if (zMotion) relativeVelocity.z = 0;
         // A velocity change of the negated leftover cancels it at once, ignoring mass.
         rigidbody.AddRelativeForce(-relativeVelocity, ForceMode.VelocityChange);
     }
