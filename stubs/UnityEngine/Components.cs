@@ -227,7 +227,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public float distance;
-        public Vector3 point;
         public Collider collider;
     }
 
@@ -256,7 +255,7 @@ namespace UnityEngine
                 }
                 if (miss || inside || near >= best) continue;
                 best = near;
-                hit = new RaycastHit { distance = near, point = origin + d * near, collider = c };
+                hit = new RaycastHit { distance = near, collider = c };
             }
             return hit.collider != null;
         }
