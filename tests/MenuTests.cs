@@ -161,41 +161,28 @@ public class MenuTests : Scene
         Levels("menukbmousedemo");
     }
 
+    /// <summary>Clicks the single/multi menu at (x, y) with the web host serving body (null: its files; "down": none).</summary>
+    static void Gate(string body, float x, float y, string expected)
+    {
+        using var web = body == "down" ? null : new WebHost(body);
+        if (web == null) WebHost.Down();
+        WithSound(new GameObject("menu")).AddComponent<spmpmenu>();
+        Click(x, y);
+        UntilLevel();
+        Levels(expected);
+        Host.Reset();
+    }
+
     [Fact]
     public void Version_gate_routes_by_platform_and_refuses_other_text()
     {
         mpmaster.mobile = true; mpmaster.camaspect = "169";
         Host.ScreenWidth = 1280; Host.ScreenHeight = 720;
-        using (new WebHost())
-        {
-            WithSound(new GameObject("menu")).AddComponent<spmpmenu>();
-            Click(1280 * 0.67f + 5, 720 * 0.78f + 5);
-            UntilLevel();
-            Levels("skybattles-mp1");
-        }
-        Host.Reset();
+        Gate(null, 1280 * 0.67f + 5, 720 * 0.78f + 5, "skybattles-mp1");
         mpmaster.mobile = false; mpmaster.camaspect = "43";
-        using (new WebHost())
-        {
-            WithSound(new GameObject("menu")).AddComponent<spmpmenu>();
-            Click(1024 * 0.76f + 5, 768 * 0.78f + 5);
-            UntilLevel();
-            Levels("menu");
-        }
-        Host.Reset();
-        using (new WebHost("2.0"))
-        {
-            WithSound(new GameObject("menu")).AddComponent<spmpmenu>();
-            Click(1024 * 0.115f + 5, 768 * 0.78f + 5);
-            UntilLevel();
-            Levels("version");
-        }
-        Host.Reset();
-        WebHost.Down();
-        WithSound(new GameObject("menu")).AddComponent<spmpmenu>();
-        Click(1024 * 0.115f + 5, 768 * 0.78f + 5);
-        UntilLevel();
-        Levels("version");
+        Gate(null, 1024 * 0.76f + 5, 768 * 0.78f + 5, "menu");
+        Gate("2.0", 1024 * 0.115f + 5, 768 * 0.78f + 5, "version");
+        Gate("down", 1024 * 0.115f + 5, 768 * 0.78f + 5, "version");
     }
 
     [Fact]
