@@ -94,9 +94,10 @@ namespace UnityEngine
         static Dictionary<string, int> Values()
         {
             if (values != null) return values;
+            string path = Host.PlayerPrefsPath; // wakes Host first: its Reset forgets the values
             values = new Dictionary<string, int>();
-            if (File.Exists(Host.PlayerPrefsPath))
-                foreach (var line in File.ReadAllLines(Host.PlayerPrefsPath))
+            if (File.Exists(path))
+                foreach (var line in File.ReadAllLines(path))
                 {
                     int eq = line.LastIndexOf('=');
                     if (eq > 0 && int.TryParse(line.Substring(eq + 1), out int v)) values[line.Substring(0, eq)] = v;
