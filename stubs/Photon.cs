@@ -1,5 +1,6 @@
 // Stand-in for Photon's networking: a PhotonView on each networked object says whether this
-// player made it; PhotonNetwork makes and removes objects here and sends nothing anywhere.
+// player made it; PhotonNetwork makes objects from prefabs (Host.Prefab) and removes them
+// here, and sends nothing anywhere.
 using UnityEngine;
 
 namespace Photon
@@ -18,12 +19,15 @@ public class PhotonView : Component
 
 public static class PhotonNetwork
 {
+    static GameObject Prefab(string name) => Host.prefabs.Find(o => o.name == name);
+
+    /// <summary>Makes a copy of the prefab of that name, ours here and another player's copy on theirs.</summary>
     public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group) =>
-        (GameObject)Object.Instantiate(GameObject.Find(prefabName), position, rotation);
+        (GameObject)Object.Instantiate(Prefab(prefabName), position, rotation);
 
     /// <summary>What the game's server does when another player makes an object: a copy here whose views are not ours.</summary>
     public static GameObject InstantiateForOtherPlayer(string prefabName, Vector3 position, Quaternion rotation) =>
-        (GameObject)Host.Clone(GameObject.Find(prefabName), position, rotation, false);
+        (GameObject)Host.Clone(Prefab(prefabName), position, rotation, false);
 
     public static void Destroy(GameObject targetGo) => Object.Destroy(targetGo);
 }

@@ -3,10 +3,10 @@ using Xunit;
 
 public class FlightTests : Scene
 {
-    /// <summary>A plane as the levels hold it: body, engine force and engine sound.</summary>
-    static GameObject Plane(Vector3 at)
+    /// <summary>A plane as the levels hold it (or its prefab): body, engine force and engine sound.</summary>
+    static GameObject Plane(Vector3 at, bool prefab = false)
     {
-        var plane = WithSound(Obj("plane", at));
+        var plane = WithSound(prefab ? Host.Prefab("plane") : Obj("plane", at));
         plane.AddComponent<Rigidbody>();
         plane.AddComponent<ConstantForce>();
         return plane;
@@ -37,9 +37,11 @@ public class FlightTests : Scene
         Host.Keys.Clear();
         plane.transform.position = V(0, 150, 0);
         Host.Step();
+        Host.Keys.Add("n");
         Host.Step();
+        Assert.False(c.roll);
         Assert.Equal(-0.5f, plane.rigidbody.velocity.y, 1);
-        Near(V(4, 60, 1), plane.transform.eulerAngles);
+        Near(V(4, 60, 0), plane.transform.eulerAngles);
         Assert.Equal(10, plane.constantForce.relativeForce.z);
         plane.transform.position = V(0, -150, 0);
         Host.Step();
@@ -78,6 +80,10 @@ public class FlightTests : Scene
         Assert.Equal(30, c.yRotation);
         Assert.Equal(10 + 20, plane.constantForce.relativeForce.z);
         Near(V(30, 900 * 0.0025f, 355), plane.transform.eulerAngles);
+        Host.Axes["Mouse Y"] = -1;
+        Host.Run(0.4f);
+        var nose = plane.transform.TransformDirection(Vector3.forward);
+        Assert.True(nose.y > 0.3f && nose.z > 0.5f, "climbing ahead: " + nose);
 
         Host.Reset();
         mpmaster.map = "Quark";
@@ -129,11 +135,12 @@ public class FlightTests : Scene
     public void J18_dpad_stick_steering_and_fire()
     {
         spmaster.dpad = true;
-        var cam = Obj("MainCamera", V(0, 0, 0));
+        var cam = Obj("MainCamera", V(120, 0, 0));
         cam.AddComponent<Camera>();
-        var stick = Obj("base", V(0, 0, 8));
+        var stick = Obj("base", V(120, 0, 8));
         stick.AddComponent<Renderer>();
-        var knob = Obj("knob", V(0, 0, 8));
+        var knob = Obj("knob", V(120, 0, 8));
+        stick.transform.parent = knob.transform.parent = cam.transform;
         knob.AddComponent<dpad1>(d => { d.other = stick.transform; d.joy = stick; d.joyfire = stick; });
         var plane = Plane(V(0, 0, 0));
         var c = plane.AddComponent<controlplanespdpad>(p => p.myplane = plane);
@@ -141,13 +148,15 @@ public class FlightTests : Scene
         var gun = plane.AddComponent<shootspdpad>(s => { s.missile = missile.transform; s.shooty = plane; });
         Host.Touches.Add(new Touch { position = new Vector2(100, 100) });
         Host.Step();
-        Near(V(-2.5f, -2.5f, 8), knob.transform.position);
+        Near(V(117.5f, -2.5f, 8), knob.transform.position);
         Assert.Equal((-1.5f, -2.5f), (spmaster.jjx, spmaster.jjy));
         Host.Step();
         Assert.Equal(-1.5f * 0.05f * 2, c.yRotation - 5, 4);
-        Host.Touches[0] = new Touch { position = new Vector2(1000, 100) };
-        Host.Run(1);
+        Host.Touches.Clear();
+        Host.Step();
         Assert.Equal((0f, 0f), (spmaster.jjx, spmaster.jjy));
+        Host.Touches.Add(new Touch { position = new Vector2(1000, 100) });
+        Host.Run(1);
         Assert.Equal(4, Count("missile(Clone)"));
         Assert.True(plane.audio.isPlaying);
 
@@ -173,10 +182,10 @@ public class FlightTests : Scene
     {
         mpmaster.mouse = true;
         mpmaster.map = "Nato";
-        var mine = Plane(V(0, 0, 0));
-        mine.name = "plane";
-        mine.AddComponent<PhotonView>();
-        mine.AddComponent<controlplanemouse>(c => c.myplane = mine);
+        var prefab = Plane(V(0, 0, 0), prefab: true);
+        prefab.AddComponent<PhotonView>();
+        prefab.AddComponent<controlplanemouse>(c => c.myplane = prefab);
+        var mine = PhotonNetwork.Instantiate("plane", V(0, 0, 0), Quaternion.identity, 0);
         var theirs = PhotonNetwork.InstantiateForOtherPlayer("plane", V(50, 0, 0), Quaternion.identity);
         Assert.Equal(("Player", "enemyplane"), (mine.tag, theirs.tag));
         Host.MousePosition = V(500, 0, 0);
@@ -187,14 +196,19 @@ public class FlightTests : Scene
 
         Host.Reset();
         mpmaster.map = "Quark";
-        var plane = Plane(V(0, 250, 0));
-        plane.AddComponent<PhotonView>();
+        prefab = Plane(V(0, 0, 0), prefab: true);
+        prefab.AddComponent<PhotonView>();
         var roll = WithSound(new GameObject("roll"));
-        var c2 = plane.AddComponent<controlplanemouse2>(c => { c.myplane = plane; c.rollaudio = roll; });
-        Assert.Equal(("Player", 200), (plane.tag, c2.heightlimit));
+        prefab.AddComponent<controlplanemouse2>(c => { c.myplane = prefab; c.rollaudio = roll; });
+        var plane = PhotonNetwork.Instantiate("plane", V(0, 250, 0), Quaternion.identity, 0);
+        var c2 = plane.GetComponent<controlplanemouse2>();
+        theirs = PhotonNetwork.InstantiateForOtherPlayer("plane", V(50, 0, 0), Quaternion.identity);
+        Assert.Equal(("Player", 200, "enemyplane"), (plane.tag, c2.heightlimit, theirs.tag));
         Host.MousePosition = V(300, 0, 0);
+        Host.Axes["Mouse Y"] = 1;
         Host.Step();
         Assert.True(plane.transform.position.y < 250);
+        Assert.Equal((V(50, 0, 0), V(0, 0, 0)), (theirs.transform.position, theirs.transform.eulerAngles));
         Host.Keys.Add("n");
         Host.Run(0.1f);
         Assert.True(c2.roll && roll.audio.isPlaying);
@@ -205,10 +219,12 @@ public class FlightTests : Scene
     {
         Obj("Player", V(0, 0, 100), collider: true);
         var prey = Obj("enemyplane", V(0, 0, -30), collider: true);
-        var xplo = Obj("xplo", V(0, 500, 0));
-        var missile = Obj("missile", V(0, 0, 0), collider: true);
-        missile.AddComponent<PhotonView>();
-        var h = missile.AddComponent<helimissile>(m => m.xplo = xplo);
+        var prefab = Host.Prefab("missile");
+        prefab.AddComponent<Collider>(c => c.isTrigger = true);
+        prefab.AddComponent<PhotonView>();
+        prefab.AddComponent<helimissile>(m => m.xplo = Host.Prefab("xplo"));
+        var missile = PhotonNetwork.Instantiate("missile", V(0, 0, 0), Quaternion.identity, 0);
+        var h = missile.GetComponent<helimissile>();
         Assert.Equal(("enemymissile", "enemyplane"), (missile.tag, h.tagtohit));
         Assert.Same(prey, h.target);
         Host.Step();
@@ -220,5 +236,10 @@ public class FlightTests : Scene
         Assert.True(missile != null);
         Host.Run(0.1f);
         Assert.True(missile == null);
+
+        var theirs = PhotonNetwork.InstantiateForOtherPlayer("missile", V(0, 0, 100), Quaternion.identity);
+        Assert.Equal(("enemymissile", "Player"), (theirs.tag, theirs.GetComponent<helimissile>().tagtohit));
+        Host.Step();
+        Assert.Equal(1, Count("xplo(Clone)"));
     }
 }

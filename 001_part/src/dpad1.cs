@@ -28,7 +28,7 @@ public class dpad1 : MonoBehaviour
     {
         limitx = (int)(Screen.width * 0.4f);
         limity = (int)(Screen.height * 0.65f);
-        joycenter = other.transform.position.x;
+        joycenter = other.transform.localPosition.x;
         joyy = other.transform.localPosition.y;
         // Without dpad enabled, the stick, its fire button and this object are all removed.
         if (!spmaster.dpad)

@@ -98,6 +98,7 @@ public class controlplanemouse2 : Photon.MonoBehaviour
 
     public void FixedUpdate()
     {
+        if (!ismine) return;
 
 
 

@@ -69,9 +69,6 @@ public class controlplanemousesp : Photon.MonoBehaviour
     {
 
         yRotation += (Input.GetAxis("Mouse Y") * 3);
-        // The clamp runs before the wrap below, so negative pitch up to -60 lasts only until the
-        // wrap sets it to 360.
-        yRotation = Mathf.Clamp(yRotation, -60, 180);
         // This uses mx from the previous step, since mx is recomputed further down.
         xroto += (mx);
 

@@ -102,6 +102,7 @@ public class controlplanesp : Photon.MonoBehaviour
         if (Input.GetKey("right") == false && roll == false && Input.GetKey("left") == false)
         {
             zzz = 0;
+            zz = 0;
         }
         if (invert == 1 && roll == false)
         {

@@ -32,6 +32,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
         internal readonly List<Component> components = new List<Component>();
+        internal bool prefab;
 
         public GameObject(string name = "New Game Object")
         {
@@ -49,7 +50,7 @@ namespace UnityEngine
             var c = new T();
             Attach(c);
             setup?.Invoke(c);
-            Host.Send(c, "Awake");
+            if (!prefab) Host.Send(c, "Awake");
             return c;
         }
 
