@@ -412,8 +412,10 @@ public class EnemyTests : Scene
         Assert.Equal(4.8f, p.transform.localScale.y, 4);
         Host.Step();
         Assert.Equal(4.6f, p.transform.localScale.y, 4);
+        Host.Run(1);
+        Assert.Equal(0, p.transform.localScale.y, 4);
         world.transform.position = V(0, 500, 0);
         Host.Step();
-        Assert.Equal(5.6f, p.transform.localScale.y, 4);
+        Assert.Equal(1, p.transform.localScale.y, 4);
     }
 }

@@ -92,7 +92,7 @@ public class FlightTests : Scene
         var c2 = plane.AddComponent<controlplanemouse2sp>(p => { p.myplane = plane; p.rollaudio = roll; });
         Assert.Equal(("Player", 200, -100), (plane.tag, c2.heightlimit, c2.floorlimit));
         Assert.False(Screen.showCursor);
-        Host.MousePosition = V(300, 0, 0);
+        Host.MousePosition = V(399, 0, 0);
         Host.Keys.Add("Fire2");
         Host.Run(0.1f);
         Assert.True(c2.roll && roll.audio.isPlaying);
@@ -209,9 +209,12 @@ public class FlightTests : Scene
         Host.Step();
         Assert.True(plane.transform.position.y < 250);
         Assert.Equal((V(50, 0, 0), V(0, 0, 0)), (theirs.transform.position, theirs.transform.eulerAngles));
+        Host.MousePosition = V(401, 0, 0);
+        Host.Step();
         Host.Keys.Add("n");
         Host.Run(0.1f);
         Assert.True(c2.roll && roll.audio.isPlaying);
+        Assert.Equal(-20, c2.rollz);
     }
 
     [Fact]
@@ -241,5 +244,6 @@ public class FlightTests : Scene
         Assert.Equal(("enemymissile", "Player"), (theirs.tag, theirs.GetComponent<helimissile>().tagtohit));
         Host.Step();
         Assert.Equal(1, Count("xplo(Clone)"));
+        Assert.DoesNotContain(Host.Printed, line => line.Contains("Exception"));
     }
 }

@@ -288,11 +288,13 @@ public class MenuTests : Scene
         }
         Host.ScreenWidth = 1024;
         Assert.Equal(0.08f, new GameObject().AddComponent<spmenuios>().xx);
+        // 2048 wide switches to 1024x768 once the frame is done, and lays out for 1024 already.
+        mpmaster.camaspect = "43";
         Host.ScreenWidth = 2048;
-        new GameObject().AddComponent<spmenuios>();
+        Assert.Equal((0.08f, 0.08f, 0.08f), (new GameObject().AddComponent<spmenuios>().xx, new GameObject().AddComponent<spmenudemo>().xx, new GameObject().AddComponent<spmenudemomibile>().xx));
+        Host.Step();
         Assert.Equal((1024, 768), (Screen.width, Screen.height));
 
-        mpmaster.camaspect = "43";
         Assert.Equal("skybattleslevel10", Pick<spmenudemo>(2));
         Assert.Equal("skybattleslevel8", Pick<spmenudemomibile>(2));
         Assert.Equal(new[] { "skybattleslevel2", "skybattleslevel5", "skybattleslevel9", "skybattleslevel7" },

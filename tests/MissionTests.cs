@@ -124,22 +124,39 @@ public class MissionTests : Scene
     [Fact]
     public void Damage_bar_reaching_zero_destroys_and_later_hits_do_nothing()
     {
-        Obj("vizplane", V(0, 0, 0)).AddComponent<Renderer>();
-        var plane = WithSound(Player(V(0, 0, 0)));
-        plane.AddComponent<Rigidbody>();
-        var bar = Obj("bar", V(0, 90, 0));
-        bar.transform.localScale = V(-0.03f, 1, 1);
-        var cam = Obj("cam", V(0, 90, 0));
-        Obj("SpaceCraft", V(0, 0, 90));
-        plane.AddComponent<spdamage>(d => { d.dam = bar.transform; d.shakecam = cam.AddComponent<SmoothFollow>(); d.xplo = cam.transform; d.fade = cam; });
+        Transform Ship(float damage)
+        {
+            Obj("vizplane", V(0, 0, 0)).AddComponent<Renderer>();
+            var plane = WithSound(Player(V(0, 0, 0)));
+            plane.AddComponent<Rigidbody>();
+            var bar = Obj("bar", V(0, 90, 0));
+            bar.transform.localScale = V(damage, 1, 1);
+            var cam = Obj("cam", V(0, 90, 0));
+            Obj("SpaceCraft", V(0, 0, 90));
+            plane.AddComponent<spdamage>(d => { d.dam = bar.transform; d.shakecam = cam.AddComponent<SmoothFollow>(); d.xplo = cam.transform; d.fade = cam; });
+            return bar.transform;
+        }
+        var bar = Ship(-0.03f);
         Obj("enemymissile", V(0, 0, 0), collider: true);
         Host.Step();
         Assert.True(spmaster.planeisdestroyed);
-        Assert.Equal(0, bar.transform.localScale.x);
-        bar.transform.localScale = V(-0.5f, 1, 1);
+        Assert.Equal(0, bar.localScale.x);
+        bar.localScale = V(-0.5f, 1, 1);
         Obj("enemymissile", V(0, 0, 0), collider: true);
+        Obj("laser", V(0, 0, 0), collider: true);
+        Host.Run(0.1f);
+        Assert.Equal(-0.5f, bar.localScale.x);
+
+        // A laser that stays on reaches zero within its contact, and that destroys too.
+        Host.Reset();
+        spmaster.planeisdestroyed = false;
+        bar = Ship(-0.06f);
+        Obj("laser", V(0, 0, 0), collider: true);
         Host.Step();
-        Assert.Equal(-0.5f, bar.transform.localScale.x);
+        Assert.False(spmaster.planeisdestroyed);
+        Host.Step();
+        Assert.True(spmaster.planeisdestroyed);
+        Assert.Equal(0, bar.localScale.x);
     }
 
     [Fact]

@@ -240,7 +240,7 @@ public class WorldTests : Scene
         Assert.Equal(260, tornado.transform.eulerAngles.y, 2);
         Near(V(10, 0, 0), funnel.transform.eulerAngles);
         Assert.Equal(0.4f, funnel.animation["tornado"].speed);
-        Assert.Equal(0.07f * 9, funnel.renderer.material.mainTextureOffset.x, 3);
+        Assert.Equal(0.175f * 9, funnel.renderer.material.mainTextureOffset.x, 3);
         mine.changedir();
         Host.Run(0.5f);
         Assert.Equal(1, mine.transform.localEulerAngles.z, 2);
@@ -292,10 +292,10 @@ public class WorldTests : Scene
         c.AddComponent<scrolltexture02>();
         d.AddComponent<sploffset>();
         Host.Run(1.04f);
-        Near(V(0, -0.2f, 0), V(a.renderer.material.mainTextureOffset.x, a.renderer.material.mainTextureOffset.y, 0), 0.001f);
-        Assert.Equal(0.2f, a.renderer.material.GetTextureOffset("_BumpMap").x, 3);
-        Assert.Equal(-0.2f, b.renderer.material.mainTextureOffset.x, 3);
-        Assert.Equal(0.2f, c.renderer.material.mainTextureOffset.y, 3);
+        Near(V(0, -0.5f, 0), V(a.renderer.material.mainTextureOffset.x, a.renderer.material.mainTextureOffset.y, 0), 0.001f);
+        Assert.Equal(0.5f, a.renderer.material.GetTextureOffset("_BumpMap").x, 3);
+        Assert.Equal(-0.5f, b.renderer.material.mainTextureOffset.x, 3);
+        Assert.Equal(0.5f, c.renderer.material.mainTextureOffset.y, 3);
         Assert.Equal(-3f, d.renderer.material.mainTextureOffset.y, 3);
     }
 

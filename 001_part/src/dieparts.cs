@@ -24,8 +24,8 @@ public class dieparts : MonoBehaviour
     /// </summary>
     public virtual IEnumerator godie()
     {
-        rigidbody.AddForce((float)0, (float)900, (float)0);
         rigidbody.isKinematic = false;
+        rigidbody.AddForce((float)0, (float)900, (float)0);
         rigidbody.AddRelativeForce((float)0, (float)0, (float)t);
         yield return null;
         yield return null;

@@ -47,6 +47,8 @@ public class p2rate : MonoBehaviour
         // Until the match starts, every star stays hidden whatever the kill count.
         if (mpmaster.gamestart)
         {
+            // The tagged object is gone (the other player left), so it is searched for again.
+            if (p2rateobj == null) found = false;
             if (found)
             {
                 // The kill count travels in the x of the tagged object's local position, cut to an

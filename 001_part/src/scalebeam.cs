@@ -8,9 +8,7 @@ public class scalebeam : MonoBehaviour
 {
   if(other.gameObject.tag == "world")
   {
-  // Checks this object's own height but shrinks p, so p can keep shrinking while this object stays
-  // above 0.1.
-  if(transform.localScale.y > 0.1f)
+  if(p.transform.localScale.y > 0.1f)
   {
   Vector3 scale = p.transform.localScale;
   scale.y-=.2f;
@@ -19,13 +17,14 @@ public class scalebeam : MonoBehaviour
 }
 }
 /// <summary>
-/// Runs every physics step while touching the world, shrinking p by 0.2 each step.
+/// Runs every physics step while touching the world, shrinking p by 0.2 each step while p is
+/// taller than 0.1.
 /// </summary>
 public virtual void  OnTriggerStay ( Collider other  ) 
 {
   if(other.gameObject.tag == "world")
   {
-  if(transform.localScale.y > 0.1f)
+  if(p.transform.localScale.y > 0.1f)
   {
   Vector3 scale = p.transform.localScale;
   scale.y-=.2f;

@@ -17,7 +17,7 @@ public  scrolltexture()
 	/// The normal map scrolls on the other axis from the main texture.
 	/// </summary>
 	public virtual void  tex (){
-		offset += (scrollSpeed * Time.deltaTime);
+		offset += (scrollSpeed * 0.05f);
 	
 	renderer.material.mainTextureOffset = new Vector2 (0, -offset);
 		renderer.material.SetTextureOffset ("_BumpMap", new Vector2 (offset, 0));

@@ -14,8 +14,8 @@ public  scrolltexture01()
 	
 }
 	public virtual void  tex (){
-		// Time.deltaTime here is the last frame's delta, not the 0.05 second invoke interval.
-		offset += (scrollSpeed * Time.deltaTime);
+		// One step of the 0.05 second repeat, so scrollSpeed is the distance a second.
+		offset += (scrollSpeed * 0.05f);
 		
 	
 	// A negative x offset scrolls the texture the opposite way to a positive one.

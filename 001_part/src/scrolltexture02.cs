@@ -17,7 +17,7 @@ public  scrolltexture02()
 	/// The offset keeps growing; texture wrap makes large values repeat.
 	/// </summary>
 	public virtual void  tex (){
-		offset += (scrollSpeed * Time.deltaTime);
+		offset += (scrollSpeed * 0.05f);
 		
 	
 	// Positive y scrolls opposite to scrolltexture's negative y.

@@ -24,7 +24,9 @@ public class shipupdown : MonoBehaviour
 			print ("up");
 			rigidbody.AddForce (0, 20, 0);}
 			
-		Mathf.Clamp(transform.position.y,85,250);
+		Vector3 pos = transform.position;
+		pos.y = Mathf.Clamp(pos.y,85,250);
+		transform.position = pos;
 
 }
 /// <summary>

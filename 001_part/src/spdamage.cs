@@ -28,7 +28,8 @@ public class spdamage : MonoBehaviour
 	{
 		taggy = other.gameObject.tag;
 		
-		if(taggy == "laser")
+		// After destruction, a laser no longer adds damage.
+		if(taggy == "laser" && !end)
 		{
 			print (" laser  hit");
 			Vector3 scale = dam.localScale;
@@ -36,6 +37,8 @@ public class spdamage : MonoBehaviour
 			dam.localScale = scale;
 			
 			shake ();
+			if(dam.localScale.x >= 0)
+				StartCoroutine(destro());
 		}
 		
 		

@@ -47,6 +47,7 @@ public class spmenuios : MonoBehaviour
 		if (Screen.width == 2048)
 		{
 			Screen.SetResolution(1024, 768, true);
+			xx = 0.08f;
 		}
 		if (Screen.width == 1136)
 		{

@@ -26,8 +26,8 @@ public class tornadotex : MonoBehaviour
 	}
 	
 	void tex() {
-        // Offset grows without bound; at 60 fps it advances about 0.058 per frame.
-        offset += 3.5f * Time.deltaTime;
+        // Offset grows without bound, 3.5 a second in steps of the 0.05 s repeat.
+        offset += 3.5f * 0.05f;
         renderer.material.mainTextureOffset = new Vector2(offset, 0);
     }
 	

@@ -169,12 +169,12 @@ public class controlplanemouse2 : Photon.MonoBehaviour
         {
             // Cursor left rolls one way and pushes sideways; 4 degrees a step, about 90 steps for
             // a full turn.
-            if (mx < -1)
+            if (mx < 0)
             {
                 rigidbody.AddRelativeForce((rollforce) * 0.33f, 0, 0);
                 rollz += 4;
             }
-            if (mx > 1)
+            if (mx > 0)
             {
                 rollz -= 4;
                 rigidbody.AddRelativeForce((rollforce) * 0.33f * -1, 0, 0);

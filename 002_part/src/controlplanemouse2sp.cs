@@ -157,12 +157,12 @@ public class controlplanemouse2sp : Photon.MonoBehaviour
         if (roll)
         {
             // Roll direction follows the side of the cursor; 4 degrees a step.
-            if (mx < -1)
+            if (mx < 0)
             {
                 rigidbody.AddRelativeForce((rollforce) * 0.33f, 0, 0);
                 rollz += 4;
             }
-            if (mx > 1)
+            if (mx > 0)
             {
                 rollz -= 4;
                 rigidbody.AddRelativeForce((rollforce) * 0.33f * -1, 0, 0);

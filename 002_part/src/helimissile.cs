@@ -30,6 +30,7 @@ public class helimissile : Photon.MonoBehaviour
 			gameObject.tag = ("enemymissile");
             target = GameObject.FindWithTag("Player");
             targettwo = GameObject.FindWithTag("enemyplane");
+            if (target == null) target = targettwo;
             // When both are found, the closer one becomes the target; FindWithTag returns only one
             // object per tag.
             if (targettwo != null)
@@ -46,6 +47,7 @@ public class helimissile : Photon.MonoBehaviour
         {
             tagtohit = ("Player");
             gameObject.tag = ("enemymissile");
+            target = GameObject.FindWithTag("Player");
         }
 
 

@@ -33,12 +33,9 @@ namespace UnityEngine
         public static bool showCursor { get => Host.ShowCursor; set => Host.ShowCursor = value; }
         public static bool fullScreen { get => Host.FullScreen; set => Host.FullScreen = value; }
 
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Host.ScreenWidth = width;
-            Host.ScreenHeight = height;
-            Host.FullScreen = fullscreen;
-        }
+        /// <summary>As in the engine, the switch happens when the current frame is finished.</summary>
+        public static void SetResolution(int width, int height, bool fullscreen) =>
+            Host.resolution = (width, height, fullscreen);
     }
 
     public static class Time
