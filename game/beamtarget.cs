@@ -76,6 +76,6 @@ public class beamtarget : MonoBehaviour
     public virtual void Main()
     {
         // Checks range once per second, starting one second in.
-        InvokeRepeating("check", (float)1, (float)1);
+        InvokeRepeating("check", 1, 1);
     }
 }

@@ -17,7 +17,7 @@ public class bomberlevel : MonoBehaviour
     public Material mat;
     public bomberlevel()
     {
-        xx = (float)0.475;
+        xx = 0.475f;
     }
     
     public virtual void Awake()
@@ -37,7 +37,7 @@ public class bomberlevel : MonoBehaviour
     {
         renderer.material = mat;
         audio.Play();
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         Application.LoadLevel(level);
     }
     

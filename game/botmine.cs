@@ -17,7 +17,7 @@ public class botmine : MonoBehaviour
     public virtual IEnumerator mine()
     {
         print("mine");
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         once = false;
     }
     

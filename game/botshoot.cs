@@ -42,7 +42,7 @@ public class botshoot : MonoBehaviour
         yield return null;
         yield return null;
         yield return null;
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         once = false;
     }
     

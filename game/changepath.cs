@@ -33,14 +33,14 @@ public class changepath : MonoBehaviour
     /// </summary>
     public virtual IEnumerator change()
     {
-        yield return new WaitForSeconds((float)4);
+        yield return new WaitForSeconds(4);
         print("path");
         randy = Random.Range(0, 100);
         if (randy > 50)
             root.animation.Play(paths[0]);
         else
             root.animation.Play(paths[1]);
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         able = false;
     }
     

@@ -26,7 +26,7 @@ public class continuemission : MonoBehaviour
         {
             once = true;
             audio.Play();
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             Screen.showCursor = false;
             print("do next");
             once = true;

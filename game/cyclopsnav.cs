@@ -43,7 +43,7 @@ public class cyclopsnav : MonoBehaviour
         Vector3 vector = zones.position = position;
         animation.Play("cycjump1");
         cyc.animation.Play("cycjump001");
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         roto = true;
     }
     
@@ -60,7 +60,7 @@ public class cyclopsnav : MonoBehaviour
         roto = false;
         animation.Play("cycjump2");
         cyc.animation.Play("cycjump001");
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         roto = true;
         jumped = false;
     }
@@ -73,7 +73,7 @@ public class cyclopsnav : MonoBehaviour
     {
         print("turnright");
         cyc.animation.Play("turnright");
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         float y = transform.eulerAngles.y + 90;
         Vector3 eulerAngles = transform.eulerAngles;
         eulerAngles.y = y;
@@ -90,7 +90,7 @@ public class cyclopsnav : MonoBehaviour
     {
         print("turnleft");
         cyc.animation.Play("turnleft");
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         float y = transform.eulerAngles.y - 90;
         Vector3 eulerAngles = transform.eulerAngles;
         eulerAngles.y = y;
@@ -140,6 +140,6 @@ public class cyclopsnav : MonoBehaviour
     public virtual void Main()
     {
         // First check after 3 seconds, then every 3 seconds.
-        InvokeRepeating("check", (float)3, (float)3);
+        InvokeRepeating("check", 3, 3);
     }
 }

@@ -17,7 +17,7 @@ public class cyctop : MonoBehaviour
     public virtual void Update()
     {
         // Holds this object 82 units above the target each frame.
-        myt.position = target.position + new Vector3((float)0, (float)82, (float)0);
+        myt.position = target.position + new Vector3(0, 82, 0);
     }
     
     public virtual void Main()

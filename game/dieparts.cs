@@ -25,16 +25,16 @@ public class dieparts : MonoBehaviour
     public virtual IEnumerator godie()
     {
         rigidbody.isKinematic = false;
-        rigidbody.AddForce((float)0, (float)900, (float)0);
-        rigidbody.AddRelativeForce((float)0, (float)0, (float)t);
+        rigidbody.AddForce(0, 900, 0);
+        rigidbody.AddRelativeForce(0, 0, t);
         yield return null;
         yield return null;
         yield return null;
-        rigidbody.AddRelativeForce((float)0, (float)0, (float)t);
+        rigidbody.AddRelativeForce(0, 0, t);
         yield return null;
         yield return null;
         yield return null;
-        rigidbody.AddRelativeForce((float)0, (float)0, (float)t);
+        rigidbody.AddRelativeForce(0, 0, t);
         yield return null;
         yield return null;
         yield return null;
@@ -57,7 +57,7 @@ public class dieparts : MonoBehaviour
     {
         if (die)
         {
-            rigidbody.AddForce((float)0, (float)-400, (float)0);
+            rigidbody.AddForce(0, -400, 0);
             t = (int)(t * 0.88f);
         }
     }
@@ -69,9 +69,9 @@ public class dieparts : MonoBehaviour
     {
         if (other.gameObject.tag == "floor" && !able && die)
         {
-            rigidbody.drag = (float)10;
+            rigidbody.drag = 10;
             able = true;
-            Invoke("sink", (float)3);
+            Invoke("sink", 3);
         }
     }
     
@@ -83,6 +83,6 @@ public class dieparts : MonoBehaviour
     
     public virtual void Main()
     {
-        InvokeRepeating("looper", (float)2, 0.2f);
+        InvokeRepeating("looper", 2, 0.2f);
     }
 }

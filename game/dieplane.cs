@@ -50,7 +50,7 @@ public class dieplane : MonoBehaviour
     {
         // Adds extra downward force each frame while the plane is falling.
         if (die)
-            rigidbody.AddForce((float)0, (float)-100, (float)0);
+            rigidbody.AddForce(0, -100, 0);
     }
     
     /// <summary>
@@ -64,7 +64,7 @@ public class dieplane : MonoBehaviour
             {
                 once2 = true;
                 renderer.enabled = false;
-                print(Boo.Lang.Runtime.RuntimeServices.op_Addition("die plane ", transform.rotation));
+                print(RuntimeServices.op_Addition("die plane ", transform.rotation));
                 int y = 0;
                 // Moving ko to local y 0 puts it in view before its sound plays.
                 Vector3 localPosition = ko.transform.localPosition;
@@ -90,9 +90,9 @@ public class dieplane : MonoBehaviour
                 }
                 // A near-zero speed halts the path animations without stopping them; all three
                 // clip names must exist on root.
-                root.animation["path1"].speed = (float)0.0001;
-                root.animation["path2"].speed = (float)0.0001;
-                root.animation["path3"].speed = (float)0.0001;
+                root.animation["path1"].speed = 0.0001f;
+                root.animation["path2"].speed = 0.0001f;
+                root.animation["path3"].speed = 0.0001f;
             }
     }
     

@@ -51,10 +51,10 @@ public class dpad1 : MonoBehaviour
             Touch touch = Input.GetTouch(0);
             if (!(touch.position.x >= limitx) && !(touch.position.y >= limity))
                 transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
-                    x = touch.position.x + fixoffset, y = touch.position.y, z = (float)8
+                    x = touch.position.x + fixoffset, y = touch.position.y, z = 8
                 });
             else
-                transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, (float)8);
+                transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, 8);
         }
         Touch destinationValue;
         if (Input.touchCount == 2)
@@ -62,30 +62,30 @@ public class dpad1 : MonoBehaviour
             destinationValue = Input.GetTouch(0);
             if (!(destinationValue.position.x >= limitx))
                 transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
-                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = (float)8
+                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = 8
                 });
             destinationValue = Input.GetTouch(1);
             if (!(destinationValue.position.x >= limitx))
                 transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
-                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = (float)8
+                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = 8
                 });
         }
         // With no touches the knob snaps back to the base's position.
         if (Input.touchCount == 0)
-            transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, (float)8);
+            transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, 8);
         // Keeps the knob within 2.5 units of its starting centre on each axis.
-        float expressionValue = Mathf.Clamp(transform.localPosition.x, joycenter - (float)2.5, joycenter + (float)2.5);
+        float expressionValue = Mathf.Clamp(transform.localPosition.x, joycenter - 2.5f, joycenter + 2.5f);
         Vector3 localPosition = transform.localPosition;
         localPosition.x = expressionValue;
         Vector3 vector = transform.localPosition = localPosition;
-        expressionValue = Mathf.Clamp(transform.localPosition.y, joyy - (float)2.5, joyy + (float)2.5);
+        expressionValue = Mathf.Clamp(transform.localPosition.y, joyy - 2.5f, joyy + 2.5f);
         Vector3 localPosition2 = transform.localPosition;
         localPosition2.y = expressionValue;
         Vector3 vector2 = transform.localPosition = localPosition2;
         // Output is the knob's offset from the base; only x is further clamped to ±1.5.
         spmaster.jjx = transform.localPosition.x - other.transform.localPosition.x;
         spmaster.jjy = transform.localPosition.y - other.transform.localPosition.y;
-        spmaster.jjx = Mathf.Clamp(spmaster.jjx, (float)-1.5, (float)1.5);
+        spmaster.jjx = Mathf.Clamp(spmaster.jjx, -1.5f, 1.5f);
     }
     
     public virtual void Main()

@@ -25,8 +25,8 @@ public class dragondieparts : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        Invoke("sink", (float)1);
-        Invoke("destro", (float)15);
+        Invoke("sink", 1);
+        Invoke("destro", 15);
     }
     
     /// <summary>
@@ -36,15 +36,15 @@ public class dragondieparts : MonoBehaviour
     public virtual IEnumerator godie()
     {
         rigidbody.isKinematic = false;
-        rigidbody.AddRelativeForce((float)0, (float)0, (float)t);
+        rigidbody.AddRelativeForce(0, 0, t);
         yield return null;
         yield return null;
         yield return null;
-        rigidbody.AddRelativeForce((float)0, (float)0, (float)t);
+        rigidbody.AddRelativeForce(0, 0, t);
         yield return null;
         yield return null;
         yield return null;
-        rigidbody.AddRelativeForce((float)0, (float)0, (float)t);
+        rigidbody.AddRelativeForce(0, 0, t);
         yield return null;
         yield return null;
         yield return null;
@@ -65,7 +65,7 @@ public class dragondieparts : MonoBehaviour
     {
         if (die)
         {
-            rigidbody.AddForce((float)0, (float)-400, (float)0);
+            rigidbody.AddForce(0, -400, 0);
             t = (int)(t * 0.88f);
         }
     }
@@ -75,9 +75,9 @@ public class dragondieparts : MonoBehaviour
         if (other.gameObject.tag == "floor" && !able && die)
         {
             print("sink");
-            rigidbody.drag = (float)10;
+            rigidbody.drag = 10;
             able = true;
-            Invoke("sink", (float)3);
+            Invoke("sink", 3);
         }
     }
     
@@ -86,7 +86,7 @@ public class dragondieparts : MonoBehaviour
     /// </summary>
     public virtual void sink()
     {
-        rigidbody.drag = (float)2.75;
+        rigidbody.drag = 2.75f;
         if (col.gameObject.collider != null)
             col.gameObject.collider.enabled = false;
     }
@@ -98,6 +98,6 @@ public class dragondieparts : MonoBehaviour
     
     public virtual void Main()
     {
-        InvokeRepeating("looper", (float)2, 0.2f);
+        InvokeRepeating("looper", 2, 0.2f);
     }
 }

@@ -17,7 +17,7 @@ public class dragonlevel : MonoBehaviour
     public Material mat;
     public dragonlevel()
     {
-        xx = (float)0.475;
+        xx = 0.475f;
     }
     
     public virtual void Awake()
@@ -33,7 +33,7 @@ public class dragonlevel : MonoBehaviour
     {
         renderer.material = mat;
         audio.Play();
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         Application.LoadLevel(level);
     }
     

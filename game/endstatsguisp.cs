@@ -23,12 +23,12 @@ public class endstatsguisp : MonoBehaviour
         Screen.showCursor = true;
         // On the web build the text sits at viewport (0.5, 0.55).
         if (mpmaster.web == web)
-            transform.position = new Vector3((float)0.5, (float)0.55, (float)0);
+            transform.position = new Vector3(0.5f, 0.55f, 0);
         int expressionValue = spmaster.score;
         expressionValue += 0 + spmaster.gemcount * 250 + spmaster.enemykill * 500 + spmaster.bosskills * 1500;
         spmaster.score = expressionValue;
         // The time bonus is always shown as 0.
-        stats = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Time bonus:  ", (object)0), " Points"), "\nGems collected : "), (object)spmaster.gemcount), "\nEnemies destroyed : "), (object)spmaster.enemykill), "\nBoss Kills : "), (object)spmaster.bosskills), "\n\n Total score:  "), (object)spmaster.score);
+        stats = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Time bonus:  ", 0), " Points"), "\nGems collected : "), spmaster.gemcount), "\nEnemies destroyed : "), spmaster.enemykill), "\nBoss Kills : "), spmaster.bosskills), "\n\n Total score:  "), spmaster.score);
         guiText.text = stats;
     }
     
@@ -37,7 +37,7 @@ public class endstatsguisp : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         able = true;
     }
     

@@ -15,7 +15,7 @@ public class firefishmissile : MonoBehaviour
     public virtual void fire()
     {
         UnityEngine.Object.Instantiate(missile, transform.position + new Vector3() {
-            x = (float)0, y = (float)0, z = (float)50
+            x = 0, y = 0, z = 50
         }, transform.rotation);
     }
     
