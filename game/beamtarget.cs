@@ -36,10 +36,9 @@ public class beamtarget : MonoBehaviour
             // Eases toward the target and then pins height at 100, so the beam tracks only on the
             // horizontal plane.
             myt.position = Vector3.Lerp(myt.position, target.position, Time.deltaTime * speed);
-            int y = 100;
             Vector3 position = myt.position;
-            position.y = y;
-            Vector3 vector = myt.position = position;
+            position.y = 100;
+            myt.position = position;
         }
     }
     

@@ -48,7 +48,7 @@ public class bomberlevel : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             level = "skybattleslevel9";
-            UnityEngine.Object.Destroy(other.gameObject);
+            Destroy(other.gameObject);
             StartCoroutine_Auto(loady());
         }
     }

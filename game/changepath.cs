@@ -20,7 +20,7 @@ public class changepath : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         print("change path");
-        if (spmaster.bosshits < 6 && other.gameObject.tag == "enemybot" && !(!(!able)))
+        if (spmaster.bosshits < 6 && other.gameObject.tag == "enemybot" && !able)
         {
             able = true;
             StartCoroutine_Auto(change());

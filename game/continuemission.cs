@@ -22,7 +22,7 @@ public class continuemission : MonoBehaviour
     /// </summary>
     public virtual IEnumerator loady()
     {
-        if (!(!(!once)))
+        if (!once)
         {
             once = true;
             audio.Play();

@@ -37,10 +37,9 @@ public class cyclopsnav : MonoBehaviour
     {
         print("jump");
         jumped = true;
-        int z = 472;
         Vector3 position = zones.position;
-        position.z = z;
-        Vector3 vector = zones.position = position;
+        position.z = 472;
+        zones.position = position;
         animation.Play("cycjump1");
         cyc.animation.Play("cycjump001");
         yield return new WaitForSeconds(2);
@@ -53,10 +52,9 @@ public class cyclopsnav : MonoBehaviour
     public virtual IEnumerator jumpback()
     {
         print("jump back");
-        int z = 0;
         Vector3 position = zones.position;
-        position.z = z;
-        Vector3 vector = zones.position = position;
+        position.z = 0;
+        zones.position = position;
         roto = false;
         animation.Play("cycjump2");
         cyc.animation.Play("cycjump001");
@@ -74,10 +72,9 @@ public class cyclopsnav : MonoBehaviour
         print("turnright");
         cyc.animation.Play("turnright");
         yield return new WaitForSeconds(1);
-        float y = transform.eulerAngles.y + 90;
         Vector3 eulerAngles = transform.eulerAngles;
-        eulerAngles.y = y;
-        Vector3 vector = transform.eulerAngles = eulerAngles;
+        eulerAngles.y += 90;
+        transform.eulerAngles = eulerAngles;
         dir++;
         if (dir > 4)
             dir = 1;
@@ -91,10 +88,9 @@ public class cyclopsnav : MonoBehaviour
         print("turnleft");
         cyc.animation.Play("turnleft");
         yield return new WaitForSeconds(1);
-        float y = transform.eulerAngles.y - 90;
         Vector3 eulerAngles = transform.eulerAngles;
-        eulerAngles.y = y;
-        Vector3 vector = transform.eulerAngles = eulerAngles;
+        eulerAngles.y -= 90;
+        transform.eulerAngles = eulerAngles;
         dir--;
         if (dir < 1)
             dir = 4;
@@ -106,19 +102,19 @@ public class cyclopsnav : MonoBehaviour
     public virtual void check()
     {
         t++;
-        if (t > 5 && dir == 1 && !(jumped))
+        if (t > 5 && dir == 1 && !jumped)
         {
             t = 0;
             roto = false;
             StartCoroutine_Auto(jump());
         }
-        if (t > 5 && dir == 3 && !(!jumped))
+        if (t > 5 && dir == 3 && jumped)
         {
             t = 0;
             roto = false;
             StartCoroutine_Auto(jumpback());
         }
-        if (!(!roto))
+        if (roto)
             if (dir == 1 && (spmaster.zone == 2 || spmaster.zone == 3))
                 StartCoroutine_Auto(right());
             else if (dir == 1 && spmaster.zone == 4)

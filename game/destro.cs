@@ -11,7 +11,7 @@ public class destro : MonoBehaviour
     {
         // Removes this object on the Glacio and Nato maps before it starts.
         if (mpmaster.map == "Glacio" || mpmaster.map == "Nato")
-            UnityEngine.Object.Destroy(gameObject);
+            Destroy(gameObject);
     }
     
     public virtual void Main()

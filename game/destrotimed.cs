@@ -10,7 +10,7 @@ public class destrotimed : MonoBehaviour
     public float t;
     public virtual void Destro()
     {
-        UnityEngine.Object.Destroy(gameObject);
+        Destroy(gameObject);
     }
     
     public virtual void Main()

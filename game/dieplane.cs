@@ -39,9 +39,9 @@ public class dieplane : MonoBehaviour
         {
             once = true;
             rigidbody.isKinematic = false;
-            UnityEngine.Object.Destroy(shooter1);
-            UnityEngine.Object.Destroy(shooter2);
-            UnityEngine.Object.Destroy(shooter3);
+            Destroy(shooter1);
+            Destroy(shooter2);
+            Destroy(shooter3);
             die = true;
         }
     }
@@ -65,11 +65,10 @@ public class dieplane : MonoBehaviour
                 once2 = true;
                 renderer.enabled = false;
                 print(RuntimeServices.op_Addition("die plane ", transform.rotation));
-                int y = 0;
                 // Moving ko to local y 0 puts it in view before its sound plays.
                 Vector3 localPosition = ko.transform.localPosition;
-                localPosition.y = y;
-                Vector3 vector = ko.transform.localPosition = localPosition;
+                localPosition.y = 0;
+                ko.transform.localPosition = localPosition;
                 ko.audio.Play();
                 StartCoroutine_Auto(otherscript1.godie());
                 StartCoroutine_Auto(otherscript2.godie());

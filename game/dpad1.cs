@@ -34,9 +34,9 @@ public class dpad1 : MonoBehaviour
         if (!spmaster.dpad)
         {
             other.renderer.enabled = false;
-            UnityEngine.Object.Destroy(joy);
-            UnityEngine.Object.Destroy(joyfire);
-            UnityEngine.Object.Destroy(gameObject);
+            Destroy(joy);
+            Destroy(joyfire);
+            Destroy(gameObject);
         }
     }
     
@@ -50,38 +50,29 @@ public class dpad1 : MonoBehaviour
         {
             Touch touch = Input.GetTouch(0);
             if (!(touch.position.x >= limitx) && !(touch.position.y >= limity))
-                transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
-                    x = touch.position.x + fixoffset, y = touch.position.y, z = 8
-                });
+                transform.position = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x + fixoffset, touch.position.y, 8));
             else
                 transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, 8);
         }
-        Touch destinationValue;
         if (Input.touchCount == 2)
         {
-            destinationValue = Input.GetTouch(0);
-            if (!(destinationValue.position.x >= limitx))
-                transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
-                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = 8
-                });
-            destinationValue = Input.GetTouch(1);
-            if (!(destinationValue.position.x >= limitx))
-                transform.position = Camera.main.ScreenToWorldPoint(new Vector3() {
-                    x = destinationValue.position.x + fixoffset, y = destinationValue.position.y, z = 8
-                });
+            Touch touch = Input.GetTouch(0);
+            if (!(touch.position.x >= limitx))
+                transform.position = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x + fixoffset, touch.position.y, 8));
+            touch = Input.GetTouch(1);
+            if (!(touch.position.x >= limitx))
+                transform.position = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x + fixoffset, touch.position.y, 8));
         }
         // With no touches the knob snaps back to the base's position.
         if (Input.touchCount == 0)
             transform.localPosition = new Vector3(other.transform.localPosition.x, other.transform.localPosition.y, 8);
         // Keeps the knob within 2.5 units of its starting centre on each axis.
-        float expressionValue = Mathf.Clamp(transform.localPosition.x, joycenter - 2.5f, joycenter + 2.5f);
         Vector3 localPosition = transform.localPosition;
-        localPosition.x = expressionValue;
-        Vector3 vector = transform.localPosition = localPosition;
-        expressionValue = Mathf.Clamp(transform.localPosition.y, joyy - 2.5f, joyy + 2.5f);
-        Vector3 localPosition2 = transform.localPosition;
-        localPosition2.y = expressionValue;
-        Vector3 vector2 = transform.localPosition = localPosition2;
+        localPosition.x = Mathf.Clamp(localPosition.x, joycenter - 2.5f, joycenter + 2.5f);
+        transform.localPosition = localPosition;
+        localPosition = transform.localPosition;
+        localPosition.y = Mathf.Clamp(localPosition.y, joyy - 2.5f, joyy + 2.5f);
+        transform.localPosition = localPosition;
         // Output is the knob's offset from the base; only x is further clamped to ±1.5.
         spmaster.jjx = transform.localPosition.x - other.transform.localPosition.x;
         spmaster.jjy = transform.localPosition.y - other.transform.localPosition.y;

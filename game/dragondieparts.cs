@@ -93,7 +93,7 @@ public class dragondieparts : MonoBehaviour
     
     public virtual void destro()
     {
-        UnityEngine.Object.Destroy(gameObject);
+        Destroy(gameObject);
     }
     
     public virtual void Main()

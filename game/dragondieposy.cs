@@ -12,10 +12,9 @@ public class dragondieposy : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        float y = transform.position.y + 100;
         Vector3 position = transform.position;
-        position.y = y;
-        Vector3 vector = transform.position = position;
+        position.y += 100;
+        transform.position = position;
     }
     
     public virtual void Main()

@@ -42,7 +42,7 @@ public class dragonlevel : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             level = "skybattleslevel8";
-            UnityEngine.Object.Destroy(other.gameObject);
+            Destroy(other.gameObject);
             StartCoroutine_Auto(loady());
         }
     }

@@ -19,14 +19,11 @@ public class endstatsguisp : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        bool web = true;
         Screen.showCursor = true;
         // On the web build the text sits at viewport (0.5, 0.55).
-        if (mpmaster.web == web)
+        if (mpmaster.web)
             transform.position = new Vector3(0.5f, 0.55f, 0);
-        int expressionValue = spmaster.score;
-        expressionValue += 0 + spmaster.gemcount * 250 + spmaster.enemykill * 500 + spmaster.bosskills * 1500;
-        spmaster.score = expressionValue;
+        spmaster.score += spmaster.gemcount * 250 + spmaster.enemykill * 500 + spmaster.bosskills * 1500;
         // The time bonus is always shown as 0.
         stats = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Time bonus:  ", 0), " Points"), "\nGems collected : "), spmaster.gemcount), "\nEnemies destroyed : "), spmaster.enemykill), "\nBoss Kills : "), spmaster.bosskills), "\n\n Total score:  "), spmaster.score);
         guiText.text = stats;

@@ -15,7 +15,7 @@ public class enemyahead : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (!(!mpmaster.gamestart) && other.gameObject.tag == "enemyplane")
+        if (mpmaster.gamestart && other.gameObject.tag == "enemyplane")
         {
             print("warning");
             if (!message.animation.IsPlaying("enemyahead"))
@@ -25,7 +25,7 @@ public class enemyahead : MonoBehaviour
     
     public virtual void OnTriggerStay(Collider other)
     {
-        if (!(!mpmaster.gamestart) && other.gameObject.tag == "enemyplane")
+        if (mpmaster.gamestart && other.gameObject.tag == "enemyplane")
         {
             print("warning");
             if (!message.animation.IsPlaying("enemyahead"))

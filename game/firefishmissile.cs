@@ -14,9 +14,7 @@ public class firefishmissile : MonoBehaviour
     /// </summary>
     public virtual void fire()
     {
-        UnityEngine.Object.Instantiate(missile, transform.position + new Vector3() {
-            x = 0, y = 0, z = 50
-        }, transform.rotation);
+        Instantiate(missile, transform.position + new Vector3(0, 0, 50), transform.rotation);
     }
     
     public virtual void Main()

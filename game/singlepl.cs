@@ -21,8 +21,6 @@ public class singlepl : MonoBehaviour
 	
 	
 	public virtual IEnumerator loady (){
-		// test is always true, so mp == test only checks that mp is true.
-		bool test = true;
 		Screen.showCursor = false;
 		audio.Play();
 		// The request starts only when reporting is on; nothing reads its result.
@@ -49,14 +47,14 @@ public class singlepl : MonoBehaviour
 		
 		}
 		}
-		if(mp == test)
+		if(mp)
 		{
 		if(!mpmaster.mobile)
 		{
 		once = true;
 		Application.LoadLevel("menu");
 		}
-		if(mpmaster.mobile == test)
+		if(mpmaster.mobile)
 		{
 		
 		print (mp + " " + "gomp");

@@ -17,10 +17,10 @@ public class skybox : MonoBehaviour
     public virtual void Awake()
     {
         if (mpmaster.map == "Glacio")
-            ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat1;
-        if (mpmaster.map == "Nato") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat2;
-        if (mpmaster.map == "Quark") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat3;
-        if (mpmaster.map == "Ventosus") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat3;
+            Camera.main.GetComponent<Skybox>().material = skymat1;
+        if (mpmaster.map == "Nato") Camera.main.GetComponent<Skybox>().material = skymat2;
+        if (mpmaster.map == "Quark") Camera.main.GetComponent<Skybox>().material = skymat3;
+        if (mpmaster.map == "Ventosus") Camera.main.GetComponent<Skybox>().material = skymat3;
     }
 
     public virtual void Main()

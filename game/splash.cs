@@ -72,12 +72,9 @@ public class splash : MonoBehaviour
         // The fade is tied to frame rate. At 0.03 per frame, alpha reaches 1 after about 34
         // frames, and the go coroutine starts once t is past 3, about 101 frames in.
         t += 0.03f;
-        float a = t;
-        Color i = renderer.material.color;
-        float n;
-        i.a = n = a;
-        Color p;
-        renderer.material.color = p = i;
+        Color color = renderer.material.color;
+        color.a = t;
+        renderer.material.color = color;
         // The once flag keeps the coroutine from starting again on later frames.
         if (!once && !(t <= 3))
         {

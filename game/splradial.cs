@@ -23,9 +23,9 @@ public class splradial : MonoBehaviour
 	public virtual void OnTriggerExit(Collider other)
 	{
 		// Only leaving a floor-tagged collider spawns a splash, and only while able is false.
-		if (!(other.gameObject.tag != "floor") && !able)
+		if (other.gameObject.tag == "floor" && !able)
 		{
-			UnityEngine.Object.Instantiate(splashradial, transform.position, transform.rotation);
+			Instantiate(splashradial, transform.position, transform.rotation);
 			// Setting able blocks further splashes until reset clears it two seconds later.
 			able = true;
 			StartCoroutine_Auto(reset());

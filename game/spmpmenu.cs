@@ -115,8 +115,6 @@ public class spmpmenu : MonoBehaviour
 
 	public virtual IEnumerator loady()
 	{
-		// a is always true, so the comparisons with it are plain boolean tests.
-		bool a = true;
 		Screen.showCursor = false;
 		audio.Play();
 		string url = "http://www.games.example/skybattlesversion.txt";
@@ -145,14 +143,14 @@ public class spmpmenu : MonoBehaviour
 					Application.LoadLevel("menudemo");
 				}
 			}
-			if (mp == a)
+			if (mp)
 			{
 				if (!mpmaster.mobile)
 				{
 					once = true;
 					Application.LoadLevel("menu");
 				}
-				if (mpmaster.mobile == a)
+				if (mpmaster.mobile)
 				{
 					print(mp + " " + "gomp");
 					once = true;

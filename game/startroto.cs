@@ -12,20 +12,12 @@ public class startroto : MonoBehaviour
 		target = GameObject.FindWithTag("b52");
 		// Adds half a turn about Y, then half a turn about Z, to the current local angles. For
 		// example, y 30 becomes 210.
-		float a = transform.localEulerAngles.y + 180f;
-		Vector3 h = transform.localEulerAngles;
-		float i;
-		Vector3 n;
-		float r;
-		h.y = r = a;
-		Vector3 t;
-		transform.localEulerAngles = t = h;
-		i = transform.localEulerAngles.z + 180f;
-		n = transform.localEulerAngles;
-		float x;
-		n.z = x = i;
-		Vector3 y;
-		transform.localEulerAngles = y = n;
+		Vector3 angles = transform.localEulerAngles;
+		angles.y += 180f;
+		transform.localEulerAngles = angles;
+		angles = transform.localEulerAngles;
+		angles.z += 180f;
+		transform.localEulerAngles = angles;
 		print("plane " + target.transform.localEulerAngles + "  dieplane " + transform.localEulerAngles);
 	}
 

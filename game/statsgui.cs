@@ -16,7 +16,6 @@ public class statsgui : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool a = true;
 		plane = GameObject.FindWithTag("SpaceCraft");
 		plane2 = GameObject.FindWithTag("vizplane");
 		// A drag of 200 practically stops the plane while the stats are shown.
@@ -25,7 +24,7 @@ public class statsgui : MonoBehaviour
 		// guiText uses viewport coordinates, so 0.3 sits 30% across the screen. The web build
 		// shifts it left to 0.2.
 		transform.position = new Vector3(0.3f, 0.65f, 0f);
-		if (mpmaster.web == a)
+		if (mpmaster.web)
 		{
 			transform.position = new Vector3(0.2f, 0.65f, 0f);
 		}

@@ -20,10 +20,9 @@ public class statsguisp : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool a = true;
 		Screen.showCursor = true;
 		print("mission success");
-		if (mpmaster.web == a)
+		if (mpmaster.web)
 		{
 		}
 		// The stored timer becomes the remaining-time value. For example, 250 elapsed ticks leave

@@ -9,7 +9,7 @@ public class stomp : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// Plays once per floor contact. Leaving the floor re-arms it.
-		if (!(other.gameObject.tag != "floor") && able)
+		if (other.gameObject.tag == "floor" && able)
 		{
 			audio.Play();
 			able = false;
@@ -18,7 +18,7 @@ public class stomp : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		if (!(other.gameObject.tag != "floor"))
+		if (other.gameObject.tag == "floor")
 		{
 			able = true;
 		}

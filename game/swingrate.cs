@@ -13,9 +13,9 @@ public class swingrate : MonoBehaviour
 	/// </summary>
 	public virtual void check()
 	{
-		float a = default(float);
+		float a = 0;
 		// Without other the distance stays 0, giving speed 2.
-		if ((bool)other)
+		if (other)
 		{
 			a = Vector3.Distance(other.position, transform.position);
 		}

@@ -46,8 +46,8 @@ public class timerm : MonoBehaviour
 	{
 		// endy stops any later ticks from touching the renderer before the scene changes.
 		endy = true;
-		UnityEngine.Object.Destroy(time1);
-		UnityEngine.Object.Destroy(time2);
+		Destroy(time1);
+		Destroy(time2);
 		Application.LoadLevel("scoreend");
 	}
 

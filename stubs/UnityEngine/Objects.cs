@@ -87,7 +87,6 @@ namespace UnityEngine
         public Transform transform => owner.transform;
         public string tag { get => owner.tag; set => owner.tag = value; }
 
-        public Component GetComponent(Type type) => owner.GetComponent(type);
         public T GetComponent<T>() where T : Component => owner.GetComponent<T>();
 
         public Renderer renderer => owner.renderer;
