@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using Boo.Lang.Runtime.DynamicDispatching;
 using UnityEngine;
 using Random = UnityEngine.Random;
 [Serializable]

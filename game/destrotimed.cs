@@ -1,7 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using Boo.Lang.Runtime.DynamicDispatching;
 using UnityEngine;
 using Random = UnityEngine.Random;
 [Serializable]

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using Boo.Lang.Runtime.DynamicDispatching;
 using UnityEngine;
 using Random = UnityEngine.Random;
 [Serializable]
@@ -25,7 +22,7 @@ public class endstatsguisp : MonoBehaviour
             transform.position = new Vector3(0.5f, 0.55f, 0);
         spmaster.score += spmaster.gemcount * 250 + spmaster.enemykill * 500 + spmaster.bosskills * 1500;
         // The time bonus is always shown as 0.
-        stats = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Time bonus:  ", 0), " Points"), "\nGems collected : "), spmaster.gemcount), "\nEnemies destroyed : "), spmaster.enemykill), "\nBoss Kills : "), spmaster.bosskills), "\n\n Total score:  "), spmaster.score);
+        stats = "Time bonus:  " + 0 + " Points" + "\nGems collected : " + spmaster.gemcount + "\nEnemies destroyed : " + spmaster.enemykill + "\nBoss Kills : " + spmaster.bosskills + "\n\n Total score:  " + spmaster.score;
         guiText.text = stats;
     }
     

@@ -11,9 +11,3 @@ namespace Boo.Lang.Runtime
             Convert.ToString(lhs, CultureInfo.InvariantCulture) + Convert.ToString(rhs, CultureInfo.InvariantCulture);
     }
 }
-
-namespace Boo.Lang.Runtime.DynamicDispatching
-{
-    /// <summary>Nothing of this namespace is called; this type lets the scripts' using directive stand.</summary>
-    public static class NamespaceMarker { }
-}
