@@ -18,7 +18,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J21_enemy_missiles_and_guns()
+    public void Enemy_missiles_and_guns()
     {
         Obj("target", V(100, 0, 0));
         var m = Body(Obj("heli missile", V(0, 0, 0)));
@@ -62,7 +62,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J22_player_missile_hits_the_craft()
+    public void Player_missile_hits_the_craft()
     {
         Obj("MainCamera", V(0, 0, -100)).AddComponent<Camera>();
         var craft = Obj("SpaceCraft", V(10, 0, 0), collider: true, trigger: false, size: 2);
@@ -104,7 +104,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J23_enemy_plane_crash()
+    public void Enemy_plane_crash()
     {
         var root = Animated("root");
         var ko = WithSound(Obj("ko", V(0, -50, 0)));
@@ -153,7 +153,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J24_dragon_crash_parts()
+    public void Dragon_crash_parts()
     {
         var col = Obj("col", V(0, 90, 0), collider: true);
         var part = Body(Obj("dragonpart", V(0, 50, 0), collider: true), kinematic: true);
@@ -175,7 +175,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J25_airship_parts()
+    public void Airship_parts()
     {
         var message = Animated("message");
         var airship = Obj("airship", V(0, 300, 0));
@@ -208,7 +208,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J26_robot_boss()
+    public void Robot_boss()
     {
         spmaster.bosskills = 5;
         var lt = new GameObject("lt");
@@ -256,7 +256,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J27_troll_boss()
+    public void Troll_boss()
     {
         var troll = Animated("troll");
         var walker = troll.AddComponent<sptroll>();
@@ -296,7 +296,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J28_cyclops_turns_toward_the_player()
+    public void Cyclops_turns_toward_the_player()
     {
         var zones = new GameObject("zones");
         var cyc = Animated("cyclops");
@@ -348,7 +348,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J29_boss_paths()
+    public void Boss_paths()
     {
         var root = Animated("root");
         var start = new GameObject("start").AddComponent<startingpath>(s => (s.paths, s.root) = (new[] { "p1", "p2", "p3" }, root));
@@ -382,7 +382,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void J30_beam_and_its_scale()
+    public void Beam_and_its_scale()
     {
         var parent = Obj("parent", V(0, 0, 0));
         var target = Obj("target", V(10, 0, 300));

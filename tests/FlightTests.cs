@@ -13,7 +13,7 @@ public class FlightTests : Scene
     }
 
     [Fact]
-    public void J15_keyboard_flight()
+    public void Keyboard_flight()
     {
         var plane = Plane(V(0, 50, 0));
         var roll = WithSound(new GameObject("roll"));
@@ -67,7 +67,7 @@ public class FlightTests : Scene
     }
 
     [Fact]
-    public void J16_mouse_flight_and_roll()
+    public void Mouse_flight_and_roll()
     {
         mpmaster.mouse = true;
         mpmaster.map = "Glacio";
@@ -101,7 +101,7 @@ public class FlightTests : Scene
     }
 
     [Fact]
-    public void J17_tilt_and_swipe_flight()
+    public void Tilt_and_swipe_flight()
     {
         mpmaster.mobile = true;
         var plane = Plane(V(0, 0, 0));
@@ -132,7 +132,7 @@ public class FlightTests : Scene
     }
 
     [Fact]
-    public void J18_dpad_stick_steering_and_fire()
+    public void Dpad_stick_steering_and_fire()
     {
         spmaster.dpad = true;
         var cam = Obj("MainCamera", V(120, 0, 0));
@@ -178,7 +178,7 @@ public class FlightTests : Scene
     }
 
     [Fact]
-    public void J19_online_mouse_flight()
+    public void Online_mouse_flight()
     {
         mpmaster.mouse = true;
         mpmaster.map = "Nato";
@@ -218,7 +218,7 @@ public class FlightTests : Scene
     }
 
     [Fact]
-    public void J20_online_homing_missile()
+    public void Online_homing_missile()
     {
         Obj("Player", V(0, 0, 100), collider: true);
         var prey = Obj("enemyplane", V(0, 0, -30), collider: true);

@@ -21,7 +21,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J1_splash_sets_aspect_fades_and_goes_to_menu()
+    public void Splash_sets_aspect_fades_and_goes_to_menu()
     {
         var go = Splash();
         Host.Step();
@@ -82,7 +82,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J2_site_locks_on_the_standalone_address()
+    public void Site_locks_on_the_standalone_address()
     {
         new GameObject("lock").AddComponent<sitelock>();
         new GameObject("lock2").AddComponent<sitelockfgl>();
@@ -96,7 +96,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J3_online_menu_toggles_choice_and_one_load()
+    public void Online_menu_toggles_choice_and_one_load()
     {
         Host.ScreenWidth = 1280; Host.ScreenHeight = 720; Host.ShowCursor = false;
         mpmaster.camaspect = "169"; mpmaster.mouse = true; spmaster.score = 7;
@@ -134,7 +134,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J4_single_player_menu()
+    public void Single_player_menu()
     {
         var menu = WithSound(new GameObject("menu"));
         menu.AddComponent<spmenu>();
@@ -151,7 +151,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J5_version_gate_single_player_on_desktop()
+    public void Version_gate_single_player_on_desktop()
     {
         using var web = new WebHost();
         WithSound(new GameObject("menu")).AddComponent<spmpmenu>();
@@ -186,7 +186,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J6_fly_through_pads()
+    public void Fly_through_pads()
     {
         using var web = new WebHost();
         var menu = WithSound(new GameObject("menu")).AddComponent<spmpmenu2>();
@@ -251,7 +251,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J8_level_select_swaps_pictures_and_loads()
+    public void Level_select_swaps_pictures_and_loads()
     {
         var go = WithSound(new GameObject("select"));
         var m = go.AddComponent<spmenudemo>(s =>

@@ -11,7 +11,7 @@ public class MissionTests : Scene
     }
 
     [Fact]
-    public void J11_mission_result_with_touch_to_menu()
+    public void Mission_result_with_touch_to_menu()
     {
         spmaster.timer = 250; spmaster.gemcount = 2; spmaster.enemykill = 3;
         var craft = Obj("SpaceCraft", V(0, 0, 0));
@@ -47,7 +47,7 @@ public class MissionTests : Scene
     }
 
     [Fact]
-    public void J12_mission_clock()
+    public void Mission_clock()
     {
         spmaster.gemcount = 4; spmaster.enemykill = 2; spmaster.timer = 9; spmaster.robotdie = true; spmaster.levelend = true;
         new GameObject().AddComponent<spmasterreset>();
@@ -77,7 +77,7 @@ public class MissionTests : Scene
     }
 
     [Fact]
-    public void J13_player_damage_and_death()
+    public void Player_damage_and_death()
     {
         var craft = Obj("SpaceCraft", V(0, 0, 50));
         var camera = Obj("MainCamera", V(0, 5, 30));
@@ -160,7 +160,7 @@ public class MissionTests : Scene
     }
 
     [Fact]
-    public void J14_damage_smoke()
+    public void Damage_smoke()
     {
         var plane = Obj("Player", V(0, 0, 0));
         plane.AddComponent<Renderer>();

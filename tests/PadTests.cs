@@ -5,7 +5,7 @@ using Xunit;
 public class PadTests : Scene
 {
     [Fact]
-    public void J7_dpad_and_tilt_pads_save_the_choice()
+    public void Dpad_and_tilt_pads_save_the_choice()
     {
         Material mat1 = new Material("mat1"), mat2 = new Material("mat2");
         var bg = Obj("bg", V(0, 50, 0));
@@ -53,7 +53,7 @@ public class PadTests : Scene
     }
 
     [Fact]
-    public void J9_level_pads()
+    public void Level_pads()
     {
         Assert.Equal("skybattleslevel2", LevelPad<robotlevel>());
         Assert.Equal("skybattleslevel6", LevelPad<trolllevel>());
@@ -62,7 +62,7 @@ public class PadTests : Scene
     }
 
     [Fact]
-    public void J10_next_mission_from_pad_and_result_screen()
+    public void Next_mission_from_pad_and_result_screen()
     {
         foreach (var (level, expected) in new[] { (9, "8"), (8, "10"), (10, "2"), (6, "2"), (2, "10") })
         {
@@ -94,7 +94,7 @@ public class PadTests : Scene
     }
 
     [Fact]
-    public void J38_community_page()
+    public void Community_page()
     {
         new GameObject().AddComponent<urljump>();
         Host.Run(0.9f);

@@ -5,7 +5,7 @@ using Xunit;
 public class WorldTests : Scene
 {
     [Fact]
-    public void J31_maps()
+    public void Maps()
     {
         new GameObject("maps").AddComponent<maps>();
         Host.Click(260, 10);
@@ -51,7 +51,7 @@ public class WorldTests : Scene
     static int Lit(GameObject[] stars) => stars.Count(s => s.renderer.enabled);
 
     [Fact]
-    public void J32_lobby_scores_and_stars()
+    public void Lobby_scores_and_stars()
     {
         PlayerPrefs.SetInt("p1kills", 45);
         mpmaster.p1score = 3; mpmaster.p2score = 4;
@@ -112,7 +112,7 @@ public class WorldTests : Scene
     }
 
     [Fact]
-    public void J33_camera_follow()
+    public void Camera_follow()
     {
         var craft = Obj("SpaceCraft", V(0, 0, 0));
         var cam = Obj("cam", V(30, 40, 50));
@@ -147,7 +147,7 @@ public class WorldTests : Scene
     }
 
     [Fact]
-    public void J34_timed_effects()
+    public void Timed_effects()
     {
         var cam = Obj("MainCamera", V(0, 0, -10));
         var te = new GameObject("sprite");
@@ -206,7 +206,7 @@ public class WorldTests : Scene
     }
 
     [Fact]
-    public void J35_movers()
+    public void Movers()
     {
         var ring = new GameObject("ring").AddComponent<RingRotate>();
         var mine = new GameObject("mine").AddComponent<rotomine>(r => r.tt = 10);
@@ -283,7 +283,7 @@ public class WorldTests : Scene
     }
 
     [Fact]
-    public void J36_scrolling_textures()
+    public void Scrolling_textures()
     {
         GameObject a = new GameObject("a"), b = new GameObject("b"), c = new GameObject("c"), d = new GameObject("d");
         foreach (var go in new[] { a, b, c, d }) go.AddComponent<Renderer>();
@@ -300,7 +300,7 @@ public class WorldTests : Scene
     }
 
     [Fact]
-    public void J37_info_texts()
+    public void Info_texts()
     {
         mpmaster.check = "1.5";
         spmaster.ggx = 2.5f;
