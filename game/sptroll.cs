@@ -22,9 +22,9 @@ public class sptroll : MonoBehaviour
 		// Once death sets kill, the animation is no longer switched.
 		if (!kill)
 		{
-			Vector3 a = transform.position - previousPosition;
+			Vector3 moved = transform.position - previousPosition;
 			// Speed comes from the distance moved since the last frame divided by frame time.
-			curSpeed = a.magnitude / Time.deltaTime;
+			curSpeed = moved.magnitude / Time.deltaTime;
 			previousPosition = transform.position;
 			// Below 4 units per second the troll idles, and at 4 or more it walks.
 			if (!(curSpeed >= 4f))

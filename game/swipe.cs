@@ -16,11 +16,11 @@ public class swipe : MonoBehaviour
 		// Only the first touch moves the object, by 0.1 units per pixel dragged.
 		if (Input.touchCount > 0)
 		{
-			Vector2 a;
+			Vector2 delta;
 			if (Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
-				a = Input.GetTouch(0).deltaPosition;
-				transform.Translate(a.x * speed, a.y * speed, 0f);
+				delta = Input.GetTouch(0).deltaPosition;
+				transform.Translate(delta.x * speed, delta.y * speed, 0f);
 			}
 		}
 	}
