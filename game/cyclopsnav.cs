@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Random = UnityEngine.Random;
 /// <summary>
 /// dir cycles 1 to 4, one step per 90-degree turn, and jumped records whether the zones have been
 /// moved to the far side.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using Random = UnityEngine.Random;
 [Serializable]
 public class dieplane : MonoBehaviour
 {
