@@ -45,7 +45,7 @@ public class bomberlevel : MonoBehaviour
         {
             level = "skybattleslevel9";
             Destroy(other.gameObject);
-            StartCoroutine_Auto(loady());
+            StartCoroutine(loady());
         }
     }
     

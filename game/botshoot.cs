@@ -53,7 +53,7 @@ public class botshoot : MonoBehaviour
             print("shoot player");
             shoot();
             once = true;
-            StartCoroutine_Auto(delay());
+            StartCoroutine(delay());
         }   
     }
     
@@ -64,7 +64,7 @@ public class botshoot : MonoBehaviour
             print("shoot player");
             shoot();
             once = true;
-            StartCoroutine_Auto(delay());
+            StartCoroutine(delay());
         }
     }
     
@@ -75,7 +75,7 @@ public class botshoot : MonoBehaviour
             print("shoot player");
             shoot();
             once = true;
-            StartCoroutine_Auto(delay());
+            StartCoroutine(delay());
         }
     }
     

@@ -20,7 +20,7 @@ public class changepath : MonoBehaviour
         if (spmaster.bosshits < 6 && other.gameObject.tag == "enemybot" && !able)
         {
             able = true;
-            StartCoroutine_Auto(change());
+            StartCoroutine(change());
         }
     }
     

@@ -9,7 +9,7 @@ public class continuemission : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.tag == "Player")
-            StartCoroutine_Auto(loady());
+            StartCoroutine(loady());
     }
     
     /// <summary>

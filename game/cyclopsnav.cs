@@ -102,31 +102,31 @@ public class cyclopsnav : MonoBehaviour
         {
             t = 0;
             roto = false;
-            StartCoroutine_Auto(jump());
+            StartCoroutine(jump());
         }
         if (t > 5 && dir == 3 && jumped)
         {
             t = 0;
             roto = false;
-            StartCoroutine_Auto(jumpback());
+            StartCoroutine(jumpback());
         }
         if (roto)
             if (dir == 1 && (spmaster.zone == 2 || spmaster.zone == 3))
-                StartCoroutine_Auto(right());
+                StartCoroutine(right());
             else if (dir == 1 && spmaster.zone == 4)
-                StartCoroutine_Auto(left());
+                StartCoroutine(left());
             else if (dir == 2 && (spmaster.zone == 3 || spmaster.zone == 4))
-                StartCoroutine_Auto(right());
+                StartCoroutine(right());
             else if (dir == 2 && spmaster.zone == 1)
-                StartCoroutine_Auto(left());
+                StartCoroutine(left());
             else if (dir == 3 && (spmaster.zone == 4 || spmaster.zone == 1))
-                StartCoroutine_Auto(right());
+                StartCoroutine(right());
             else if (dir == 3 && spmaster.zone == 2)
-                StartCoroutine_Auto(left());
+                StartCoroutine(left());
             else if (dir == 4 && (spmaster.zone == 1 || spmaster.zone == 2))
-                StartCoroutine_Auto(right());
+                StartCoroutine(right());
             else if (dir == 4 && spmaster.zone == 3)
-                StartCoroutine_Auto(left());
+                StartCoroutine(left());
     }
     
     public virtual void Main()

@@ -67,16 +67,16 @@ public class dieplane : MonoBehaviour
                 localPosition.y = 0;
                 ko.transform.localPosition = localPosition;
                 ko.audio.Play();
-                StartCoroutine_Auto(otherscript1.godie());
-                StartCoroutine_Auto(otherscript2.godie());
-                StartCoroutine_Auto(otherscript3.godie());
-                StartCoroutine_Auto(otherscript4.godie());
-                StartCoroutine_Auto(otherscript5.godie());
-                StartCoroutine_Auto(otherscript6.godie());
-                StartCoroutine_Auto(otherscript7.godie());
-                StartCoroutine_Auto(otherscript8.godie());
-                StartCoroutine_Auto(otherscript9.godie());
-                StartCoroutine_Auto(otherscript10.godie());
+                StartCoroutine(otherscript1.godie());
+                StartCoroutine(otherscript2.godie());
+                StartCoroutine(otherscript3.godie());
+                StartCoroutine(otherscript4.godie());
+                StartCoroutine(otherscript5.godie());
+                StartCoroutine(otherscript6.godie());
+                StartCoroutine(otherscript7.godie());
+                StartCoroutine(otherscript8.godie());
+                StartCoroutine(otherscript9.godie());
+                StartCoroutine(otherscript10.godie());
                 yield return null;
                 // bigx may be left unset; the explosion is then skipped.
                 if (bigx != null)

@@ -39,7 +39,7 @@ public class dragonlevel : MonoBehaviour
         {
             level = "skybattleslevel8";
             Destroy(other.gameObject);
-            StartCoroutine_Auto(loady());
+            StartCoroutine(loady());
         }
     }
     

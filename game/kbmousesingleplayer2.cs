@@ -15,12 +15,12 @@ public class kbmousesingleplayer2 : spmenu
 	public virtual void keyboard()
 	{
 		mpmaster.mouse = false;
-		StartCoroutine_Auto(loady());
+		StartCoroutine(loady());
 	}
 
 	public virtual void mouse()
 	{
 		mpmaster.mouse = true;
-		StartCoroutine_Auto(loady());
+		StartCoroutine(loady());
 	}
 }

@@ -78,7 +78,7 @@ public class splash : MonoBehaviour
         if (!once && !(t <= 3))
         {
             once = true;
-            StartCoroutine_Auto(go());
+            StartCoroutine(go());
         }
     }
 

@@ -28,7 +28,7 @@ public class splradial : MonoBehaviour
 			Instantiate(splashradial, transform.position, transform.rotation);
 			// Setting able blocks further splashes until reset clears it two seconds later.
 			able = true;
-			StartCoroutine_Auto(reset());
+			StartCoroutine(reset());
 		}
 	}
 

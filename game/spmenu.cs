@@ -23,12 +23,12 @@ public class spmenu : MonoBehaviour
 		if (GUI.Button(new Rect(Screen.width * 0.115f, Screen.height * 0.78f, 100f, 33f), "Mouse"))
 		{
 			mpmaster.mouse = true;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 		if (GUI.Button(new Rect(Screen.width * 0.76f, Screen.height * 0.78f, 100f, 33f), "Keyboard"))
 		{
 			mpmaster.mouse = false;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 	}
 

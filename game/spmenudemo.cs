@@ -108,7 +108,7 @@ public class spmenudemo : MonoBehaviour
 			l1 = l1b;
 			l4 = l4b;
 			l3 = l3b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 		if (GUI.Button(new Rect(Screen.width * xx + os + os, Screen.height * 0.7f, 200f, 100f), l3, customgui))
 		{
@@ -116,7 +116,7 @@ public class spmenudemo : MonoBehaviour
 			l2 = l2b;
 			l4 = l4b;
 			l1 = l1b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 	}
 

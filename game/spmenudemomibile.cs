@@ -107,7 +107,7 @@ public class spmenudemomibile : MonoBehaviour
 			l1 = l1b;
 			l4 = l4b;
 			l3 = l3b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 		if (GUI.Button(new Rect(Screen.width * xx + os + os, Screen.height * 0.7f, 200f, 100f), l3, customgui))
 		{
@@ -115,7 +115,7 @@ public class spmenudemomibile : MonoBehaviour
 			l2 = l2b;
 			l4 = l4b;
 			l1 = l1b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 	}
 

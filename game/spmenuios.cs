@@ -94,7 +94,7 @@ public class spmenuios : MonoBehaviour
 			l2 = l2b;
 			l3 = l3b;
 			l4 = l4b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 		if (GUI.Button(new Rect(Screen.width * xx + os, Screen.height * 0.7f, 200f, 100f), l2, customgui))
 		{
@@ -102,7 +102,7 @@ public class spmenuios : MonoBehaviour
 			l1 = l1b;
 			l4 = l4b;
 			l3 = l3b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 		if (GUI.Button(new Rect(Screen.width * xx + os + os, Screen.height * 0.7f, 200f, 100f), l3, customgui))
 		{
@@ -110,7 +110,7 @@ public class spmenuios : MonoBehaviour
 			l2 = l2b;
 			l4 = l4b;
 			l1 = l1b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 		if (GUI.Button(new Rect(Screen.width * xx + os + os + os, Screen.height * 0.7f, 200f, 100f), l4, customgui))
 		{
@@ -118,7 +118,7 @@ public class spmenuios : MonoBehaviour
 			l2 = l2b;
 			l1 = l1b;
 			l3 = l3b;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 	}
 

@@ -103,13 +103,13 @@ public class spmpmenu : MonoBehaviour
 		{
 			Debug.Log("single player");
 			mp = false;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 		if (GUI.Button(new Rect(Screen.width * x2, Screen.height * y1, sizex, sizey), mpl, customgui))
 		{
 			Debug.Log("multi player");
 			mp = true;
-			StartCoroutine_Auto(loady());
+			StartCoroutine(loady());
 		}
 	}
 

@@ -52,14 +52,14 @@ public class spmpmenu2 : MonoBehaviour
 	{
 		Debug.Log("single player");
 		mp = false;
-		StartCoroutine_Auto(loady());
+		StartCoroutine(loady());
 	}
 
 	public virtual void mplay()
 	{
 		Debug.Log("multi player");
 		mp = true;
-		StartCoroutine_Auto(loady());
+		StartCoroutine(loady());
 	}
 
 	public virtual void Awake()

@@ -125,7 +125,6 @@ namespace UnityEngine
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => Host.StartCoroutine(this, routine);
 
         public void Invoke(string methodName, float time) => Host.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.AddInvoke(this, methodName, time, repeatRate);
