@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable]
 public class dieplane : MonoBehaviour
@@ -61,7 +60,7 @@ public class dieplane : MonoBehaviour
             {
                 once2 = true;
                 renderer.enabled = false;
-                print(RuntimeServices.op_Addition("die plane ", transform.rotation));
+                print("die plane " + transform.rotation);
                 // Moving ko to local y 0 puts it in view before its sound plays.
                 Vector3 localPosition = ko.transform.localPosition;
                 localPosition.y = 0;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -53,7 +52,7 @@ public class p2rate : MonoBehaviour
                 // The kill count travels in the x of the tagged object's local position, cut to an
                 // int. For example, x = 42.7 gives 42 kills.
                 mpmaster.p2kills = (int)p2rateobj.transform.localPosition.x;
-                print(RuntimeServices.op_Addition("mpmaster.p2kills  ", mpmaster.p2kills));
+                print("mpmaster.p2kills  " + mpmaster.p2kills);
                 checkstars();
             }
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -11,7 +10,7 @@ public class scorep1gui : MonoBehaviour
     /// </summary>
     public virtual void score()
     {
-        guiText.text = RuntimeServices.op_Addition(string.Empty, mpmaster.p1score);
+        guiText.text = "" + mpmaster.p1score;
     }
 
     public virtual void Main()

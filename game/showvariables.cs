@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -8,7 +7,7 @@ public class showvariables : MonoBehaviour
     public virtual void Update()
     {
         // Shows spmaster.ggx and refreshes it every frame.
-        guiText.text = RuntimeServices.op_Addition(string.Empty, spmaster.ggx);
+        guiText.text = "" + spmaster.ggx;
     }
 
     public virtual void Main()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -96,7 +95,7 @@ public class splash : MonoBehaviour
             yield return new WaitForSeconds(2);
             mpmaster.check = guiwww.text;
             myText = guiwww.text;
-            print(RuntimeServices.op_Addition("mytext", myText));
+            print("mytext" + myText);
         }
 
         // With reporting off, the check always passes.
